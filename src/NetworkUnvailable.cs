@@ -1,0 +1,4 @@
+/// <summary>
+/// Delegate for Network Unavailiable event
+/// </summary>
+public delegate void NetworkUnvailable();

@@ -1,0 +1,4 @@
+/// <summary>
+/// Delegate for purchase canceled event
+/// </summary>
+public delegate void PurchaseCanceled();

@@ -1,0 +1,4 @@
+/// <summary>
+/// Delegate for purchase success event
+/// </summary>
+public delegate void PurchaseSuccess(MSShopTranResult result, string receipt, string signature);

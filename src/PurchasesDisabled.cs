@@ -1,0 +1,4 @@
+/// <summary>
+/// Delegate for Purchase disabled event
+/// </summary>
+public delegate void PurchasesDisabled();
