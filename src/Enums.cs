@@ -154,10 +154,10 @@ public enum ShopCameraSnapTabs
     snapGoldBar     =  4, 
 }
 
-public enum SlotState
+public enum LabSlotState
 {
-    none,
-    researching,
+    Inactive,
+    Active,
     maxed
 }
 public enum SoftCurrencyType

@@ -79,7 +79,7 @@ public class RewardController : MonoBehaviour
     {
         switch (rewardType) {
         case RewardType.Bucks:
-            cData.AddBucks(_rewardDict[rewardType]);
+            cData.AddDollars(_rewardDict[rewardType]);
             // GetMoreHUD assumes the upcoming-prize dialog object exists; GameObject.Find returns
             // null otherwise and the next line throws.
             if (placement == AdPlacement.GetMoreHUD) {

@@ -298,17 +298,23 @@ public struct mUpgradeKarma
 };
 
 /// <summary>
-/// The start time of research and the slot's state; the time is used only while the slot is
-/// researching.
+/// The start time of research, the slot's state (a LabSlotState as int) and the upgrade level; the
+/// time is used only while the slot is Active.
 /// </summary>
-public struct mUpgradeSlot
+public struct mUpgradeState
 {
 	#region Public Variables
 
 	public DateTime researchStartTime;
-    public SlotState slotState;
+    public int slotState;
+	public int upgradelevel;
 
 	#endregion;
+
+	public DateTime GetResearchTime()
+	{
+		return researchStartTime;
+	}
 }
 /// <summary>
 /// Data for special upgrades

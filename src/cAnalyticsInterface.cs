@@ -246,9 +246,9 @@ public static class cAnalyticsInterface {
 
 	public static void UpgradCompleted(UpgradeType ChipType, int id)
 	{
-		// Any type other than Powerup or Karma is reported as "Special Upgraded".
+		// Any type other than Chip or Karma is reported as "Special Upgraded".
 		string eventName = "Special Upgraded";
-		if(ChipType == UpgradeType.Powerup)
+		if(ChipType == UpgradeType.Chip)
 			eventName = "Chip Upgraded";
 		else if(ChipType == UpgradeType.Karma)
 			eventName = "Power Upgraded";

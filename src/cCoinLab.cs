@@ -463,7 +463,7 @@ public static class cCoinLab
                     upgradeLevel = upgradeLevel + 1;
 
                     // update notification icon
-                    cLabNotification.ShowNotification(currentTab, i, upgradeLevel);
+                    cLabNotification.ShowNotification(currentTab, i, upgradeLevel, false);
 
                     cAnalyticsInterface.UpgradCompleted(currentTab, i);
 

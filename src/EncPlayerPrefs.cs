@@ -1,0 +1,202 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using UnityEngine;
+
+/// <summary>
+/// The master prefs: one key/value store kept in memory and written to "master.dat" in
+/// Application.persistentDataPath. The file is Base64 of UTF-8 "key\tvalue" lines; tabs, line
+/// breaks and backslashes inside keys and values are escaped as \t, \n, \r and \\.
+/// Changes stay in memory until WriteToDisk.
+/// </summary>
+public static class EncPlayerPrefs
+{
+	private const string FILE_NAME = "master.dat";
+	private const string KEY_ENCRYPTED = "HavePrefsEncrypted";
+
+	private static Dictionary<string, string> prefs;
+	private static string prefsPath;
+
+	public static bool HavePrefsEncrypted
+	{
+		get { return GetInt(KEY_ENCRYPTED, 0) == 1; }
+		set { SetInt(KEY_ENCRYPTED, value ? 1 : 0); }
+	}
+
+	public static void WriteToDisk()
+	{
+		Dictionary<string, string> data = GetPrefs();
+		StringBuilder sb = new StringBuilder();
+		foreach (KeyValuePair<string, string> kv in data)
+		{
+			sb.Append(Escape(kv.Key)).Append('\t').Append(Escape(kv.Value)).Append('\n');
+		}
+		string encoded = Convert.ToBase64String(Encoding.UTF8.GetBytes(sb.ToString()));
+
+		string path = GetFilePath();
+		Directory.CreateDirectory(Path.GetDirectoryName(path));
+		// Written beside the file first, so a failed write never leaves half a save.
+		string tempPath = path + ".tmp";
+		File.WriteAllText(tempPath, encoded);
+		File.Move(tempPath, path, true);
+	}
+
+	/// <summary>
+	/// Drops the memory copy; the next access reads the file again, as a new launch would.
+	/// </summary>
+	public static void Reload()
+	{
+		prefs = null;
+	}
+
+	public static bool HasKey(string key)
+	{
+		return GetPrefs().ContainsKey(key);
+	}
+
+	public static void DeleteKey(string key)
+	{
+		GetPrefs().Remove(key);
+	}
+
+	public static int GetInt(string key, int defaultValue = 0)
+	{
+		string s;
+		int v;
+		if (GetPrefs().TryGetValue(key, out s) && int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out v))
+		{
+			return v;
+		}
+		return defaultValue;
+	}
+
+	public static void SetInt(string key, int value)
+	{
+		GetPrefs()[key] = value.ToString(CultureInfo.InvariantCulture);
+	}
+
+	public static float GetFloat(string key, float defaultValue = 0f)
+	{
+		string s;
+		float v;
+		if (GetPrefs().TryGetValue(key, out s) && float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out v))
+		{
+			return v;
+		}
+		return defaultValue;
+	}
+
+	public static void SetFloat(string key, float value)
+	{
+		GetPrefs()[key] = value.ToString("R", CultureInfo.InvariantCulture);
+	}
+
+	public static double GetDouble(string key, double defaultValue = 0.0)
+	{
+		string s;
+		double v;
+		if (GetPrefs().TryGetValue(key, out s) && double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out v))
+		{
+			return v;
+		}
+		return defaultValue;
+	}
+
+	public static void SetDouble(string key, double value)
+	{
+		GetPrefs()[key] = value.ToString("R", CultureInfo.InvariantCulture);
+	}
+
+	public static string GetString(string key, string defaultValue = "")
+	{
+		string s;
+		if (GetPrefs().TryGetValue(key, out s))
+		{
+			return s;
+		}
+		return defaultValue;
+	}
+
+	public static void SetString(string key, string value)
+	{
+		GetPrefs()[key] = value ?? string.Empty;
+	}
+
+	private static string GetFilePath()
+	{
+		return Path.Combine(Application.persistentDataPath, FILE_NAME);
+	}
+
+	private static Dictionary<string, string> GetPrefs()
+	{
+		// Also reloads when persistentDataPath was pointed elsewhere.
+		string path = GetFilePath();
+		if (prefs == null || prefsPath != path)
+		{
+			prefs = LoadFromDisk(path);
+			prefsPath = path;
+		}
+		return prefs;
+	}
+
+	private static Dictionary<string, string> LoadFromDisk(string path)
+	{
+		Dictionary<string, string> data = new Dictionary<string, string>();
+		if (!File.Exists(path))
+		{
+			return data;
+		}
+
+		string text;
+		try
+		{
+			text = Encoding.UTF8.GetString(Convert.FromBase64String(File.ReadAllText(path).Trim()));
+		}
+		catch (FormatException)
+		{
+			Debug.Log("EncPlayerPrefs: " + path + " is not a valid save, starting empty");
+			return data;
+		}
+
+		foreach (string line in text.Split('\n'))
+		{
+			int tab = line.IndexOf('\t');
+			if (tab < 0) continue;
+			data[Unescape(line.Substring(0, tab))] = Unescape(line.Substring(tab + 1));
+		}
+		return data;
+	}
+
+	private static string Escape(string s)
+	{
+		return s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n").Replace("\r", "\\r");
+	}
+
+	private static string Unescape(string s)
+	{
+		if (s.IndexOf('\\') < 0) return s;
+		StringBuilder sb = new StringBuilder(s.Length);
+		for (int i = 0; i < s.Length; i++)
+		{
+			char c = s[i];
+			if (c == '\\' && i + 1 < s.Length)
+			{
+				i++;
+				switch (s[i])
+				{
+					case 't': sb.Append('\t'); break;
+					case 'n': sb.Append('\n'); break;
+					case 'r': sb.Append('\r'); break;
+					default: sb.Append(s[i]); break;
+				}
+			}
+			else
+			{
+				sb.Append(c);
+			}
+		}
+		return sb.ToString();
+	}
+}

@@ -1,0 +1,32 @@
+// Stand-in for the Unity engine: Time, advanced only by EngineHost.Frame.
+namespace UnityEngine
+{
+    public static class Time
+    {
+        static double s_time, s_unscaledTime;
+
+        public static float time { get { return (float)s_time; } }
+        public static float deltaTime { get; private set; }
+        public static float timeScale { get; set; } = 1f;
+        public static float unscaledTime { get { return (float)s_unscaledTime; } }
+        public static float realtimeSinceStartup { get { return (float)s_unscaledTime; } }
+        public static int frameCount { get; private set; }
+
+        internal static void Advance(float dt)
+        {
+            deltaTime = dt * timeScale;
+            s_time += deltaTime;
+            s_unscaledTime += dt;
+            frameCount++;
+        }
+
+        internal static void Reset()
+        {
+            s_time = 0;
+            s_unscaledTime = 0;
+            deltaTime = 0f;
+            timeScale = 1f;
+            frameCount = 0;
+        }
+    }
+}
