@@ -82,6 +82,7 @@ public static class GameScenes
         GameObject hud = new GameObject("HudReferences");
         pHudReferences refs = hud.AddComponent<pHudReferences>();
         refs.changeUpcomingDialog = BuildUpcomingPrizeDialog(hud);
+        BuildAdsConfirmationDialog(hud);
         refs.shopKit = Kit(hud, "ShopKit");
         refs.coinLabKit = Kit(hud, "CoinLabKit");
         Wire.Fill(refs, new Wire.Part("limiterIcons", 5));
@@ -112,6 +113,13 @@ public static class GameScenes
         }
         GameObject backBtn = refs.shopKit.GetComponentInChildren<pUIShopReferences>(true).backBtn;
         backBtn.AddComponent<UISprite>();
+        // Each product cell's full price as set in the scene (the sale shows it less 20%).
+        pUIShopReferences shop = refs.shopKit.GetComponentInChildren<pUIShopReferences>(true);
+        SetPrices(shop.coinCells, 0.99f, 4.99f, 9.99f, 19.99f, 49.99f);
+        SetPrices(shop.dollarCells, 1.99f, 4.99f, 9.99f, 19.99f);
+        SetPrices(shop.spinTokenCells, 4.99f, 9.99f, 19.99f);
+        SetPrices(shop.potionCells, 0.99f, 1.99f, 4.99f);
+        SetPrices(shop.goldBarCells, 4.99f, 9.99f, 19.99f);
 
         pUICoinLabReferences lab = Kit(refs.coinLabKit, "UICoinLabReferences").AddComponent<pUICoinLabReferences>();
         Wire.Fill(lab,
@@ -137,6 +145,7 @@ public static class GameScenes
         cuUpcomingPrize upcoming = dialog.AddComponent<cuUpcomingPrize>();
         GameObject needMore = Kit(dialog, "NotEnoughCurrencyDlg");
         upcoming.notEnoughCurrencyDlg = Wire.Add<cHudNotEnoughCurrencyDialog>(needMore);
+        upcoming.notEnoughDlg = needMore;
         Wire.Fill(upcoming);
         upcoming.topNonQuestPrizeSprite.gameObject.AddComponent<cUpcomingPrizeAnim>();
         upcoming.topNonQuestPrizeBuyBtn.AddComponent<BoxCollider>();
@@ -144,7 +153,43 @@ public static class GameScenes
         upcoming.prize.AddComponent<TweenPosition>();
         upcoming.nextQuestPrizeBottom.AddComponent<UISprite>();
         upcoming.boxPrefab.AddComponent<Animation>();
+        GameObject button = new GameObject("NextPrizeBtn");
+        button.transform.parent = hud.transform;
+        button.AddComponent<NextPrizeButton>().dialog = dialog;
         return dialog;
+    }
+
+    // The HUD's next-prize button: as its NGUI button components do, a click activates the
+    // change-prize dialog and calls its Show.
+    class NextPrizeButton : MonoBehaviour
+    {
+        public GameObject dialog;
+
+        void OnClick()
+        {
+            dialog.SetActive(true);
+            dialog.SendMessage("Show");
+        }
+    }
+
+    // The fairy's "watch a video for the bonus" dialog: rolls the reward when it opens.
+    static void BuildAdsConfirmationDialog(GameObject hud)
+    {
+        GameObject dialog = Kit(hud, "AdsConfirmationDlg");
+        Wire.Add<cAdsConfirmationDlg>(dialog);
+        GameObject watch = new GameObject("FairyWatchVideoBtn");
+        watch.transform.parent = dialog.transform;
+        watch.AddComponent<eWatchVideoClick>().placement = AdPlacement.Fairy;
+    }
+
+    static void SetPrices(GameObject[] cells, params float[] prices)
+    {
+        for (int i = 0; i < cells.Length; i++)
+        {
+            pShopTabRef cell = cells[i].GetComponent<pShopTabRef>();
+            cell.price = prices[i];
+            cell.UpdateCell(0f, false);
+        }
     }
 
     // An inactive child object, as a screen or dialog waits in the scene until it is opened.

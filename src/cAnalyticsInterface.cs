@@ -34,9 +34,9 @@ public static class cAnalyticsInterface {
 	}
 
 	public static void BankIAPSuccess(string producId,float price, int quantity, string receipt, string signature) {
-		// The price is sent in cents, truncated toward zero: 0.99 becomes 99. The currency is
+		// The price is sent in cents, rounded to the nearest cent: 0.99 becomes 99. The currency is
 		// always reported as USD.
-		cAnalytics.LogGABusinessEvent(Bank_IAP_Success, producId /*Item Type*/, (int)(price * 100f)/*PriceInCents*/, "USD"/*Currency*/, receipt, signature);
+		cAnalytics.LogGABusinessEvent(Bank_IAP_Success, producId /*Item Type*/, Mathf.RoundToInt(price * 100f)/*PriceInCents*/, "USD"/*Currency*/, receipt, signature);
 		cAnalytics.LogGADesignEvent("BankIAPSuccess:Sender", cUI.redirectOnCloseUI.ToString());
 
 	}

@@ -300,41 +300,32 @@ public static class cData
 	/// </summary>
 	public static mRecipe GetRecipeForUpgrade(UpgradeType type, int id, int level)
 	{
-		mRecipe recipe = new mRecipe();
-
 		switch (type)
 		{
 			case UpgradeType.Chip:
 				mUpgradeChip[] chipRows = gEconomy.chips[id - 1];
 				mUpgradeChip c = chipRows[ClampLevel(level, chipRows.Length)];
-				recipe.prize1 = c.prize1;
-				recipe.prize2 = c.prize2;
-				recipe.prize3 = c.prize3;
-				recipe.prize1Count = c.prize1Count;
-				recipe.prize2Count = c.prize2Count;
-				recipe.prize3Count = c.prize3Count;
-				break;
+				return Recipe(c.prize1, c.prize2, c.prize3, c.prize1Count, c.prize2Count, c.prize3Count);
 			case UpgradeType.Karma:
 				mUpgradeKarma[] karmaRows = gEconomy.karmas[id - 1];
 				mUpgradeKarma k = karmaRows[ClampLevel(level, karmaRows.Length)];
-				recipe.prize1 = k.prize1;
-				recipe.prize2 = k.prize2;
-				recipe.prize3 = k.prize3;
-				recipe.prize1Count = k.prize1Count;
-				recipe.prize2Count = k.prize2Count;
-				recipe.prize3Count = k.prize3Count;
-				break;
-			case UpgradeType.Special:
+				return Recipe(k.prize1, k.prize2, k.prize3, k.prize1Count, k.prize2Count, k.prize3Count);
+			default:
 				mUpgradeSpecial[] specialRows = gEconomy.specials[id - 1];
 				mUpgradeSpecial s = specialRows[ClampLevel(level, specialRows.Length)];
-				recipe.prize1 = s.prize1;
-				recipe.prize2 = s.prize2;
-				recipe.prize3 = s.prize3;
-				recipe.prize1Count = s.prize1Count;
-				recipe.prize2Count = s.prize2Count;
-				recipe.prize3Count = s.prize3Count;
-				break;
+				return Recipe(s.prize1, s.prize2, s.prize3, s.prize1Count, s.prize2Count, s.prize3Count);
 		}
+	}
+
+	private static mRecipe Recipe(int prize1, int prize2, int prize3, int prize1Count, int prize2Count, int prize3Count)
+	{
+		mRecipe recipe = new mRecipe();
+		recipe.prize1 = prize1;
+		recipe.prize2 = prize2;
+		recipe.prize3 = prize3;
+		recipe.prize1Count = prize1Count;
+		recipe.prize2Count = prize2Count;
+		recipe.prize3Count = prize3Count;
 		return recipe;
 	}
 

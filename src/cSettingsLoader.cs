@@ -30,63 +30,23 @@ public static class cSettingsLoader
 		}
 
 		gEconomy.generalSettings = ParseGeneralSettings((Dictionary<string, object>)json["general_settings"]);
+		gEconomy.researchSpeedups = ParseRows(json["research_speedups"], ParseSpeedup);
+		gEconomy.levels = ParseRows(json["levels"], ParseLevel);
+		gEconomy.chips = ParseRows(json["chips"], rows => ParseRows(rows, ParseChip));
+		gEconomy.karmas = ParseRows(json["karmas"], rows => ParseRows(rows, ParseKarma));
+		gEconomy.specials = ParseRows(json["specials"], rows => ParseRows(rows, ParseSpecial));
+		gEconomy.questCards = ParseRows(json["quest_cards"], ParseQuestCard);
+	}
 
-		List<object> rows = (List<object>)json["research_speedups"];
-		gEconomy.researchSpeedups = new mResearchSpeedup[rows.Count];
-		for (int i = 0; i < rows.Count; i++)
+	private static T[] ParseRows<T>(object rows, Func<List<object>, T> parseRow)
+	{
+		List<object> list = (List<object>)rows;
+		T[] parsed = new T[list.Count];
+		for (int i = 0; i < list.Count; i++)
 		{
-			gEconomy.researchSpeedups[i] = ParseSpeedup((List<object>)rows[i]);
+			parsed[i] = parseRow((List<object>)list[i]);
 		}
-
-		rows = (List<object>)json["levels"];
-		gEconomy.levels = new mLevel[rows.Count];
-		for (int i = 0; i < rows.Count; i++)
-		{
-			gEconomy.levels[i] = ParseLevel((List<object>)rows[i]);
-		}
-
-		rows = (List<object>)json["chips"];
-		gEconomy.chips = new mUpgradeChip[rows.Count][];
-		for (int i = 0; i < rows.Count; i++)
-		{
-			List<object> levelRows = (List<object>)rows[i];
-			gEconomy.chips[i] = new mUpgradeChip[levelRows.Count];
-			for (int l = 0; l < levelRows.Count; l++)
-			{
-				gEconomy.chips[i][l] = ParseChip((List<object>)levelRows[l]);
-			}
-		}
-
-		rows = (List<object>)json["karmas"];
-		gEconomy.karmas = new mUpgradeKarma[rows.Count][];
-		for (int i = 0; i < rows.Count; i++)
-		{
-			List<object> levelRows = (List<object>)rows[i];
-			gEconomy.karmas[i] = new mUpgradeKarma[levelRows.Count];
-			for (int l = 0; l < levelRows.Count; l++)
-			{
-				gEconomy.karmas[i][l] = ParseKarma((List<object>)levelRows[l]);
-			}
-		}
-
-		rows = (List<object>)json["specials"];
-		gEconomy.specials = new mUpgradeSpecial[rows.Count][];
-		for (int i = 0; i < rows.Count; i++)
-		{
-			List<object> levelRows = (List<object>)rows[i];
-			gEconomy.specials[i] = new mUpgradeSpecial[levelRows.Count];
-			for (int l = 0; l < levelRows.Count; l++)
-			{
-				gEconomy.specials[i][l] = ParseSpecial((List<object>)levelRows[l]);
-			}
-		}
-
-		rows = (List<object>)json["quest_cards"];
-		gEconomy.questCards = new mQuestCard[rows.Count];
-		for (int i = 0; i < rows.Count; i++)
-		{
-			gEconomy.questCards[i] = ParseQuestCard((List<object>)rows[i]);
-		}
+		return parsed;
 	}
 
 	private static mGeneralSettings ParseGeneralSettings(Dictionary<string, object> d)

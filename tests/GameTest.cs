@@ -90,5 +90,12 @@ public abstract class GameTest : IDisposable
     {
         EngineHost.Reset();
         SettingsHost.Stop();
+        foreach (string folder in new[] { save, save + "-host" })
+        {
+            if (Directory.Exists(folder))
+            {
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }

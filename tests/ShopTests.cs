@@ -1,0 +1,140 @@
+using System.Linq;
+using GameAnalyticsSDK;
+using UnityEngine;
+using Xunit;
+
+public class ShopTests : GameTest
+{
+    const string Id = "com.alvezo.coinparty.google.";
+
+    void OpenShop()
+    {
+        Boot();
+        cUI.SetUI(cUI.UI.shop);
+    }
+
+    [Fact]
+    public void AnUnpaidPurchaseGrantsNothing()
+    {
+        OpenShop();
+        cShop.Buy300Coins();
+
+        Assert.Equal(100, cMasterPrefs.Instance.Coins);
+        Assert.Equal(0, cMasterPrefs.Instance.TotalIAPCount);
+        Assert.False(cHud.refs.waiter.activeSelf);
+        Assert.Contains("design:Bank:IAP:Cancel:" + StoreStandIn.requests.Single(), GameAnalytics.events);
+    }
+
+    [Fact]
+    public void AStoreThatCannotSellSaysWhy()
+    {
+        gSimulation.platform = gSimulation.Platform.iOS;
+        OpenShop();
+        StoreStandIn.AnswerNextPurchaseFailed(MSShopTranResult.ERROR_GOOGLE_BILLING);
+        cShop.Buy650Coins();
+        Assert.StartsWith("Please sign in to your Google account", cHud.refs.lblError.text);
+        StoreStandIn.AnswerNextPurchaseFailed(MSShopTranResult.ERROR_PURCHASE_FAILED);
+        cShop.Buy30Bucks();
+        Assert.StartsWith("Your purchase could not be completed", cHud.refs.lblError.text);
+        StoreStandIn.purchasesEnabled = false;
+        cShop.Buy15Tokens();
+        Assert.StartsWith("In-App Purchases are disabled", cHud.refs.lblError.text);
+        Application.internetReachability = NetworkReachability.NotReachable;
+        cShop.Buy4Potions();
+        Assert.Equal(mHudDialogs.DialogId.internetRequired, cHudDialogs.currentDialogId);
+
+        Assert.Equal(2, StoreStandIn.requests.Count);
+        Assert.Equal(new[] { 100, 10, 0, 0 }, new[] { cMasterPrefs.Instance.Coins, cMasterPrefs.Instance.Dollars,
+            cMasterPrefs.Instance.SpinTokens, cMasterPrefs.Instance.InstantKarmaCount });
+    }
+
+    [Fact]
+    public void APaidCoinsPurchaseIsGrantedAndSaved()
+    {
+        OpenShop();
+        StoreStandIn.AnswerNextPurchasePaid();
+        cShop.Buy300Coins();
+        StoreStandIn.AnswerNextPurchasePaid();
+        cShop.Buy300Coins();
+
+        Assert.Equal(700, cMasterPrefs.Instance.Coins);
+        Assert.Equal(10, cMasterPrefs.Instance.TotalIAPCount);
+        Assert.Equal("700", cShop.refs.lblCoins.text);
+        Assert.False(cHud.refs.waiter.activeSelf);
+        Assert.Single(GameAnalytics.events, e => e.StartsWith("design:User:Paid"));
+        string cents = cShop.sale == cShop.Sale.d20 ? "399" : "499";
+        Assert.Equal(2, GameAnalytics.events.Count(e => e == "business:USD:" + cents + ":BankIAPSuccess:" + StoreStandIn.requests[0]));
+        Assert.Equal(2, GameObject.Find("AudioReferences").GetComponent<AudioSource>().played.Count(p => p.StartsWith("coinBuyComplete")));
+        EncPlayerPrefs.Reload();
+        Assert.Equal(700, cMasterPrefs.Instance.Coins);
+        Assert.True(cMasterPrefs.Instance.PaidUserEventSent);
+    }
+
+    [Fact]
+    public void OpeningTheShopShowsTheBalancesAndTheBundleOfferFromThem()
+    {
+        Boot();
+        cMasterPrefs.Instance.Dollars = 5;
+        cUI.SetUI(cUI.UI.shop);
+        pUIShopReferences refs = cShop.refs;
+        Assert.Equal(new[] { "5", "100", "0", "0", "0" }, new[] { refs.lblBucks.text, refs.lblCoins.text, refs.lblTokens.text, refs.lblPotion.text, refs.lblGoldBars.text });
+        Assert.Contains("design:Bank_Open:mainMenu", GameAnalytics.events);
+        Assert.Contains(UnityEngine.Analytics.Analytics.events, e => e.Key == "Coin Shop UI Open");
+        Assert.True(refs.iBundle.activeSelf);
+        Assert.Equal(new[] { "3", "15" }, new[] { refs.iBundleItemLbl2.text, refs.iBundleItemLbl3.text });
+        Assert.Equal(new[] { "potion_bottom", "bottom_buck_icon" }, new[] { refs.iBundleItemImg2.spriteName, refs.iBundleItemImg3.spriteName });
+
+        StoreStandIn.AnswerNextPurchasePaid();
+        cShop.Buy200Bucks();
+        Assert.Equal(new[] { "3", "8" }, new[] { refs.iBundleItemLbl2.text, refs.iBundleItemLbl3.text });
+        Assert.Equal("bottom_token_icon", refs.iBundleItemImg3.spriteName);
+
+        cMasterPrefs.Instance.InstantKarmaCount = 6;
+        cMasterPrefs.Instance.SpinTokens = 6;
+        cUI.SetUI(cUI.UI.mainMenu);
+        cShop.SetCameraSnap(ShopCameraSnapTabs.snapPotion);
+        cUI.SetUI(cUI.UI.shop);
+        Assert.False(refs.iBundle.activeSelf);
+        float tab = refs.tabTitles[(int)ShopCameraSnapTabs.snapPotion].transform.position.y;
+        EngineHost.Frames(300);
+        Assert.InRange(refs.dragComp.transform.position.y, tab - 1f, tab);
+    }
+
+    [Fact]
+    public void TheFreeShopSwitchesTheScreenAndClosingClearsIt()
+    {
+        OpenShop();
+        pUIShopReferences refs = cShop.refs;
+        cShop.ShowFreeShopUI();
+        Assert.True(refs.offerWallUI.activeSelf);
+        Assert.False(refs.scrollUI.activeSelf);
+        Assert.Equal("FREE SHOP", refs.title.text);
+        cShop.HideFreeShopUI();
+        Assert.False(refs.offerWallUI.activeSelf);
+        Assert.True(refs.scrollUI.activeSelf);
+        Assert.Equal("COIN SHOP", refs.title.text);
+
+        cShop.ShowFreeShopUI();
+        cUI.SetUI(cUI.UI.mainMenu);
+        Assert.Null(cShop.refs);
+        Assert.False(cShop.isFreeShopOpen);
+    }
+
+    [Fact]
+    public void TheSaleModeChoosesTheDiscountedProduct()
+    {
+        Boot();
+        foreach (int weekendSale in new[] { 0, 1 })
+        {
+            cSaleSettings.isWeekendSale = weekendSale;
+            cUI.SetUI(cUI.UI.shop);
+            cShop.Buy300Coins();
+            bool sale = cEventsManager.IsEventSaleValid() || cUtils.IsWeekend && weekendSale == 1;
+            Assert.Equal(Id + (sale ? "coins_d20_v300_v3" : "coins_d0_v300_v3"), StoreStandIn.requests.Last());
+            Assert.Equal(sale ? 3.99f : 4.99f, cShop.currentItemPrice);
+            Assert.Equal(sale, cShop.refs.banner20.activeSelf);
+            Assert.Equal(sale ? "$3.99" : "$4.99", cShop.refs.coinCells[1].GetComponent<pShopTabRef>().lblPrice.text);
+            cUI.SetUI(cUI.UI.mainMenu);
+        }
+    }
+}
