@@ -102,19 +102,18 @@ public static class GameScenes
             dialog.SetActive(false);
         }
 
-        Wire.Fill(Kit(refs.shopKit, "UIShopReferences").AddComponent<pUIShopReferences>(),
+        pUIShopReferences shop = Kit(refs.shopKit, "UIShopReferences").AddComponent<pUIShopReferences>();
+        Wire.Fill(shop,
             new Wire.Part("tabTitles", 5), new Wire.Part("coinCells", 5, typeof(pShopTabRef)), new Wire.Part("dollarCells", 4, typeof(pShopTabRef)),
             new Wire.Part("spinTokenCells", 3, typeof(pShopTabRef)), new Wire.Part("potionCells", 3, typeof(pShopTabRef)),
             new Wire.Part("goldBarCells", 3, typeof(pShopTabRef)));
-        foreach (GameObject tab in refs.shopKit.GetComponentInChildren<pUIShopReferences>(true).tabTitles)
+        foreach (GameObject tab in shop.tabTitles)
         {
             tab.AddComponent<UISprite>();
             tab.AddComponent<UILabel>();
         }
-        GameObject backBtn = refs.shopKit.GetComponentInChildren<pUIShopReferences>(true).backBtn;
-        backBtn.AddComponent<UISprite>();
+        shop.backBtn.AddComponent<UISprite>();
         // Each product cell's full price as set in the scene (the sale shows it less 20%).
-        pUIShopReferences shop = refs.shopKit.GetComponentInChildren<pUIShopReferences>(true);
         SetPrices(shop.coinCells, 0.99f, 4.99f, 9.99f, 19.99f, 49.99f);
         SetPrices(shop.dollarCells, 1.99f, 4.99f, 9.99f, 19.99f);
         SetPrices(shop.spinTokenCells, 4.99f, 9.99f, 19.99f);

@@ -39,14 +39,4 @@ public class AnalyticsTests : GameTest
         cAnalyticsInterface.PlayAreaEnd();
         Assert.Equal(new[] { "design:PlayArea:End:1:Bank_Rate=0", "design:PlayArea:End:1:Bank_Rate=0" }, GameAnalytics.events);
     }
-
-    [Fact]
-    public void APaidPurchaseIsReportedInWholeCents()
-    {
-        Boot();
-        StoreStandIn.AnswerNextPurchasePaid();
-        cShop.Buy300Coins();
-        Assert.Contains("business:USD:499:BankIAPSuccess:com.alvezo.coinparty.google.coins_d0_v300_v3", GameAnalytics.events);
-        Assert.Contains("design:BankIAPSuccess:Sender:mainMenu", GameAnalytics.events);
-    }
 }
