@@ -51,16 +51,6 @@ public static class EncPlayerPrefs
 		prefs = null;
 	}
 
-	public static bool HasKey(string key)
-	{
-		return GetPrefs().ContainsKey(key);
-	}
-
-	public static void DeleteKey(string key)
-	{
-		GetPrefs().Remove(key);
-	}
-
 	public static int GetInt(string key, int defaultValue = 0)
 	{
 		string s;
@@ -75,22 +65,6 @@ public static class EncPlayerPrefs
 	public static void SetInt(string key, int value)
 	{
 		GetPrefs()[key] = value.ToString(CultureInfo.InvariantCulture);
-	}
-
-	public static float GetFloat(string key, float defaultValue = 0f)
-	{
-		string s;
-		float v;
-		if (GetPrefs().TryGetValue(key, out s) && float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out v))
-		{
-			return v;
-		}
-		return defaultValue;
-	}
-
-	public static void SetFloat(string key, float value)
-	{
-		GetPrefs()[key] = value.ToString("R", CultureInfo.InvariantCulture);
 	}
 
 	public static double GetDouble(string key, double defaultValue = 0.0)
