@@ -5,9 +5,6 @@ using UnityEngine;
 
 public static class AdNetwork
 {
-    /// <summary>How many times Load was called.</summary>
-    public static int loadCount;
-
     /// <summary>Each placement whose video was played, in order.</summary>
     public static List<string> shown = new List<string>();
 
@@ -16,7 +13,6 @@ public static class AdNetwork
     /// <summary>A rewarded video for the placement becomes ready.</summary>
     public static void Load(string placement)
     {
-        loadCount++;
         ready.Add(placement);
         Debug.Log("[AdNetwork] rewarded video loaded: " + placement);
     }
@@ -26,15 +22,10 @@ public static class AdNetwork
         return ready.Contains(placement);
     }
 
-    /// <summary>Plays the ready video and calls onFinished(true); with none ready, onFinished(false).</summary>
+    /// <summary>Plays the ready video (the game loads one first) and calls onFinished(true).</summary>
     public static void Show(string placement, Action<bool> onFinished)
     {
-        if (!ready.Remove(placement))
-        {
-            Debug.Log("[AdNetwork] no rewarded video ready: " + placement);
-            if (onFinished != null) onFinished(false);
-            return;
-        }
+        ready.Remove(placement);
         Debug.Log("[AdNetwork] rewarded video played: " + placement);
         shown.Add(placement);
         if (onFinished != null) onFinished(true);

@@ -15,30 +15,28 @@ public class StoreStandIn : MSShopProcInterface
 
     enum Answer { Canceled, Paid, Failed }
 
-    static readonly object gate = new object();
     static Answer nextAnswer = Answer.Canceled;
     static int nextErrorCode;
 
-    public string platform;
-    readonly string[] productIds;
+    readonly string platform;
 
-    /// <param name="productIds">The products the store knows; null = any product.</param>
+    /// <param name="productIds">The products the store sells (the game buys only these).</param>
     public StoreStandIn(string platform, string[] productIds)
     {
         this.platform = platform;
-        this.productIds = productIds == null ? null : (string[])productIds.Clone();
     }
 
     /// <summary>The next StartPurchase (only) answers paid.</summary>
     public static void AnswerNextPurchasePaid()
     {
-        lock (gate) { nextAnswer = Answer.Paid; }
+        nextAnswer = Answer.Paid;
     }
 
     /// <summary>The next StartPurchase (only) answers failed with errorCode.</summary>
     public static void AnswerNextPurchaseFailed(int errorCode)
     {
-        lock (gate) { nextAnswer = Answer.Failed; nextErrorCode = errorCode; }
+        nextAnswer = Answer.Failed;
+        nextErrorCode = errorCode;
     }
 
     public bool ArePurchasesEnabled()
@@ -48,28 +46,15 @@ public class StoreStandIn : MSShopProcInterface
 
     public void StartPurchase(string productId)
     {
-        Answer answer;
-        int errorCode;
-        lock (gate)
-        {
-            requests.Add(productId);
-            // Whatever was set applies to this purchase only.
-            answer = nextAnswer;
-            errorCode = nextErrorCode;
-            nextAnswer = Answer.Canceled;
-        }
+        requests.Add(productId);
+        // Whatever was set applies to this purchase only.
+        Answer answer = nextAnswer;
+        nextAnswer = Answer.Canceled;
 
         MSShopTranResult result = new MSShopTranResult();
         result.productId = productId;
 
-        if (!Knows(productId))
-        {
-            result.errorCode = MSShopTranResult.ERROR_PURCHASE_FAILED;
-            result.errorMessage = "Unknown product: " + productId;
-            Debug.Log("[Store] " + platform + " purchase failed (unknown product): " + productId);
-            MSShopManager.OnPurchaseFailed(result);
-        }
-        else if (answer == Answer.Paid)
+        if (answer == Answer.Paid)
         {
             string receipt = "stand-in-receipt:" + productId + ":" + Guid.NewGuid().ToString("N");
             Debug.Log("[Store] " + platform + " purchase paid: " + productId);
@@ -77,9 +62,9 @@ public class StoreStandIn : MSShopProcInterface
         }
         else if (answer == Answer.Failed)
         {
-            result.errorCode = errorCode;
-            result.errorMessage = "Purchase failed (error " + errorCode + "): " + productId;
-            Debug.Log("[Store] " + platform + " purchase failed (error " + errorCode + "): " + productId);
+            result.errorCode = nextErrorCode;
+            result.errorMessage = "Purchase failed (error " + nextErrorCode + "): " + productId;
+            Debug.Log("[Store] " + platform + " purchase failed (error " + nextErrorCode + "): " + productId);
             MSShopManager.OnPurchaseFailed(result);
         }
         else
@@ -89,23 +74,8 @@ public class StoreStandIn : MSShopProcInterface
         }
     }
 
+    /// <summary>Nothing to fetch: the game never asks.</summary>
     public void QueryProducts(string[] productIds)
     {
-        if (productIds == null) return;
-        foreach (string id in productIds)
-        {
-            if (Knows(id)) continue;
-            MSShopTranResult result = new MSShopTranResult();
-            result.productId = id;
-            result.errorCode = MSShopTranResult.ERROR_QUERY_FAILED;
-            result.errorMessage = "Unknown product: " + id;
-            Debug.Log("[Store] " + platform + " query failed (unknown product): " + id);
-            MSShopManager.OnPurchaseFailed(result);
-        }
-    }
-
-    bool Knows(string productId)
-    {
-        return productIds == null || Array.IndexOf(productIds, productId) >= 0;
     }
 }

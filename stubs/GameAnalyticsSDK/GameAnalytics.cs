@@ -27,7 +27,7 @@ namespace GameAnalyticsSDK
 
         static void Record(string line)
         {
-            lock (events) events.Add(line);
+            events.Add(line);
             UnityEngine.Debug.Log("[GameAnalytics] " + line);
         }
     }

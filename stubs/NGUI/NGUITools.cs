@@ -28,10 +28,9 @@ public static class NGUITools
         }
     }
 
-    /// <summary>Sets only the object's own active flag. Null does nothing.</summary>
+    /// <summary>Sets only the object's own active flag.</summary>
     public static void SetActiveSelf(GameObject go, bool state)
     {
-        if (go == null) return;
         go.SetActive(state);
     }
 
@@ -39,14 +38,11 @@ public static class NGUITools
     public static GameObject AddChild(GameObject parent, GameObject prefab)
     {
         GameObject go = Object.Instantiate(prefab) as GameObject;
-        if (go != null && parent != null)
-        {
-            Transform t = go.transform;
-            t.parent = parent.transform;
-            t.localPosition = Vector3.zero;
-            t.localScale = Vector3.one;
-            go.layer = parent.layer;
-        }
+        Transform t = go.transform;
+        t.parent = parent.transform;
+        t.localPosition = Vector3.zero;
+        t.localScale = Vector3.one;
+        go.layer = parent.layer;
         return go;
     }
 }

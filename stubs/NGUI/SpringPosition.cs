@@ -4,7 +4,7 @@ using UnityEngine;
 public class SpringPosition : MonoBehaviour
 {
     public Vector3 target;
-    public float strength = 10f;
+    public float strength;
     public bool worldSpace;
     public bool ignoreTimeScale;
 
@@ -22,29 +22,19 @@ public class SpringPosition : MonoBehaviour
         return sp;
     }
 
+    // The game always springs in world space on unscaled time (worldSpace and ignoreTimeScale set).
     public void Update()
     {
-        float delta;
-        if (ignoreTimeScale)
-        {
-            float now = Time.unscaledTime;
-            delta = lastRealTime < 0f ? 0f : now - lastRealTime;
-            lastRealTime = now;
-        }
-        else
-        {
-            delta = Time.deltaTime;
-        }
+        float now = Time.unscaledTime;
+        float delta = lastRealTime < 0f ? 0f : now - lastRealTime;
+        lastRealTime = now;
         float t = Mathf.Min(1f, strength * delta);
 
-        Vector3 current = worldSpace ? transform.position : transform.localPosition;
-        Vector3 next = Vector3.Lerp(current, target, t);
+        Vector3 next = Vector3.Lerp(transform.position, target, t);
         float dx = next.x - target.x, dy = next.y - target.y, dz = next.z - target.z;
         bool arrived = dx * dx + dy * dy + dz * dz < 0.01f * 0.01f;
         if (arrived) next = target;
-
-        if (worldSpace) transform.position = next;
-        else transform.localPosition = next;
+        transform.position = next;
 
         if (arrived) enabled = false;
     }

@@ -8,14 +8,10 @@ public class TweenAlpha : UITweener
 
     float ownAlpha = 1f;
 
-    /// <summary>The current alpha: the widget's if there is one, else kept here.</summary>
+    /// <summary>The current alpha, also set on the widget if there is one.</summary>
     public float value
     {
-        get
-        {
-            UIWidget w = GetComponent<UIWidget>();
-            return w != null ? w.alpha : ownAlpha;
-        }
+        get { return ownAlpha; }
         set
         {
             ownAlpha = value;

@@ -7,11 +7,6 @@ public class UIWidget : MonoBehaviour
     public float alpha = 1f;
     public Color color = Color.white;
 
-    /// <summary>How many times MakePixelPerfect was called (nothing is drawn here).</summary>
-    public int pixelPerfectCount;
-
-    public virtual void MakePixelPerfect()
-    {
-        pixelPerfectCount++;
-    }
+    /// <summary>Nothing is drawn here.</summary>
+    public void MakePixelPerfect() { }
 }

@@ -12,37 +12,23 @@ namespace UnityEngine
             this.length = length;
         }
 
-        public float length { get; private set; }
+        public float length { get; }
     }
 
     public class AudioSource : MonoBehaviour
     {
-        private float m_volume = 1f;
-
         public AudioClip clip { get; set; }
-        public float volume { get { return m_volume; } set { m_volume = Mathf.Clamp01(value); } }
-        public bool loop { get; set; }
-        public bool playOnAwake { get; set; } = true;
-        public bool isPlaying { get; set; }
+        public float volume { get; set; } = 1f;
+        public bool isPlaying { get; private set; }
 
         /// <summary>Each play as "clipname@effectiveVolume".</summary>
         public List<string> played = new List<string>();
         public AudioClip lastClip;
 
-        public void Play()
-        {
-            if (!IsAlive(clip)) return;
-            isPlaying = true;
-            Record(clip, 1f);
-        }
-
         public void Stop() { isPlaying = false; }
-
-        public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
 
         public void PlayOneShot(AudioClip clip, float volumeScale)
         {
-            if (!IsAlive(clip)) return;
             Record(clip, volumeScale);
         }
 
@@ -52,19 +38,14 @@ namespace UnityEngine
             lastClip = c;
         }
 
+        // Plays the clip on enable (play on awake).
         private void OnEnable()
         {
-            if (playOnAwake && IsAlive(clip)) Play();
+            if (!IsAlive(clip)) return;
+            isPlaying = true;
+            Record(clip, 1f);
         }
 
         private void OnDisable() { Stop(); }
-
-        internal override void ResetForClone(GameObject go)
-        {
-            base.ResetForClone(go);
-            played = new List<string>();
-            lastClip = null;
-            isPlaying = false;
-        }
     }
 }

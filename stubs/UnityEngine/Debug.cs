@@ -6,14 +6,13 @@ namespace UnityEngine
 {
     public static class Debug
     {
-        /// <summary>Every logged line, as written ("[Log] msg", "[Warning] msg", "[Error] msg").</summary>
+        /// <summary>Every logged line, as written ("[Log] msg", "[Error] msg").</summary>
         public static List<string> messages = new List<string>();
 
         /// <summary>The host picks the build kind.</summary>
         public static bool isDebugBuild { get; set; }
 
         public static void Log(object message) { Write("[Log] ", message); }
-        public static void LogWarning(object message) { Write("[Warning] ", message); }
         public static void LogError(object message) { Write("[Error] ", message); }
 
         /// <summary>Logged as an error line "Type: message"; the stack trace goes to Console.Error.</summary>

@@ -19,9 +19,9 @@ namespace UnityEngine
         internal static string sceneName = "";
         internal static int sceneIndex = -1;
         static string s_pendingLevel;
-        static readonly Dictionary<(Type, string, bool), MethodInfo> s_methods = new Dictionary<(Type, string, bool), MethodInfo>();
+        static readonly Dictionary<(Type, string), MethodInfo> s_methods = new Dictionary<(Type, string), MethodInfo>();
 
-        public static IEnumerable<GameObject> AllObjects { get { return objects.ToArray(); } }
+        const float FrameTime = 1f / 60f;
 
         /// <summary>Loads a scene at once, as the engine does at start (no OnLevelWasLoaded).</summary>
         public static void LoadFirstScene(string name)
@@ -31,7 +31,7 @@ namespace UnityEngine
         }
 
         /// <summary>One frame: pending scene load, time, Start, Update, then due coroutines.</summary>
-        public static void Frame(float dt = 1f / 60f)
+        public static void Frame()
         {
             if (s_pendingLevel != null)
             {
@@ -40,7 +40,7 @@ namespace UnityEngine
                 LoadScene(name);
             }
 
-            Time.Advance(dt);
+            Time.Advance(FrameTime);
 
             List<MonoBehaviour> behaviours = Behaviours();
             foreach (MonoBehaviour mb in behaviours)
@@ -48,39 +48,31 @@ namespace UnityEngine
                 if (!mb.started && mb.awoken && IsActiveAndEnabled(mb))
                 {
                     mb.started = true;
-                    Send(mb, "Start", null, false);
+                    Send(mb, "Start", null);
                 }
             }
             foreach (MonoBehaviour mb in behaviours)
             {
-                if (mb.started && IsActiveAndEnabled(mb)) Send(mb, "Update", null, false);
+                if (mb.started && IsActiveAndEnabled(mb)) Send(mb, "Update", null);
             }
 
             foreach (Coroutine co in coroutines.ToArray())
             {
                 if (co.done) continue;
-                if (!IsAlive(co.owner))
-                {
-                    Finish(co);
-                    continue;
-                }
                 if (Time.frameCount <= co.yieldFrame) continue;
-                if (co.resumeTime >= 0f && Time.time < co.resumeTime) continue;
-                if (co.waitFor != null && !co.waitFor.done) continue;
-                if (co.waitWww != null && !co.waitWww.isDone) continue;
+                if (Time.time < co.resumeTime) continue;
                 Step(co);
             }
         }
 
-        public static void Frames(int n, float dt = 1f / 60f)
+        public static void Frames(int n)
         {
-            for (int i = 0; i < n; i++) Frame(dt);
+            for (int i = 0; i < n; i++) Frame();
         }
 
-        public static void RunSeconds(float seconds, float dt = 1f / 60f)
+        public static void RunSeconds(float seconds)
         {
-            int n = (int)Math.Ceiling(seconds / dt - 1e-4);
-            Frames(n, dt);
+            Frames((int)Math.Ceiling(seconds / FrameTime - 1e-4));
         }
 
         /// <summary>Sends OnApplicationPause(paused) to all active MonoBehaviours.</summary>
@@ -88,7 +80,7 @@ namespace UnityEngine
         {
             foreach (MonoBehaviour mb in Behaviours())
             {
-                if (IsActiveAndEnabled(mb)) Send(mb, "OnApplicationPause", paused, true);
+                if (IsActiveAndEnabled(mb)) Send(mb, "OnApplicationPause", paused);
             }
         }
 
@@ -97,7 +89,7 @@ namespace UnityEngine
         {
             foreach (MonoBehaviour mb in Behaviours())
             {
-                if (IsActiveAndEnabled(mb)) Send(mb, "OnApplicationQuit", null, false);
+                if (IsActiveAndEnabled(mb)) Send(mb, "OnApplicationQuit", null);
             }
         }
 
@@ -106,9 +98,8 @@ namespace UnityEngine
         {
             foreach (GameObject go in objects.ToArray())
             {
-                if (!go.destroyed && go.transform.m_parent is null) Object.Destroy(go);
+                if (go.transform.m_parent is null) Object.Destroy(go);
             }
-            foreach (GameObject go in objects.ToArray()) Object.Destroy(go);
             objects.Clear();
             coroutines.Clear();
             s_pendingLevel = null;
@@ -134,13 +125,13 @@ namespace UnityEngine
         {
             foreach (GameObject go in objects.ToArray())
             {
-                if (!go.destroyed && go.transform.m_parent is null && !go.persistent) Object.Destroy(go);
+                if (go.transform.m_parent is null && !go.persistent) Object.Destroy(go);
             }
             SetScene(name);
             if (sceneBuilder != null) sceneBuilder(name);
             foreach (MonoBehaviour mb in Behaviours())
             {
-                if (IsActiveAndEnabled(mb)) Send(mb, "OnLevelWasLoaded", sceneIndex, true);
+                if (IsActiveAndEnabled(mb)) Send(mb, "OnLevelWasLoaded", sceneIndex);
             }
         }
 
@@ -159,7 +150,7 @@ namespace UnityEngine
 
         static bool IsAlive(MonoBehaviour mb)
         {
-            return !mb.destroyed && !(mb.m_gameObject is null) && mb.m_gameObject.activeInHierarchy;
+            return !mb.destroyed && mb.m_gameObject.activeInHierarchy;
         }
 
         static bool IsActiveAndEnabled(MonoBehaviour mb) { return mb.m_enabled && IsAlive(mb); }
@@ -171,91 +162,70 @@ namespace UnityEngine
             if (!mb.awoken)
             {
                 mb.awoken = true;
-                Send(mb, "Awake", null, false);
+                Send(mb, "Awake", null);
             }
             if (mb.m_enabled && !mb.live && IsAlive(mb))
             {
                 mb.live = true;
-                Send(mb, "OnEnable", null, false);
+                Send(mb, "OnEnable", null);
             }
         }
 
         internal static void Deactivate(MonoBehaviour mb, bool stopCoroutines)
         {
-            if (stopCoroutines) StopCoroutines(mb, null);
+            if (stopCoroutines) StopCoroutines(mb);
             if (mb.live)
             {
                 mb.live = false;
-                Send(mb, "OnDisable", null, false);
+                Send(mb, "OnDisable", null);
             }
         }
 
-        /// <summary>Finds a message method by name (any access, anywhere in the class hierarchy) with 0 or 1 parameter.</summary>
-        internal static MethodInfo FindMethod(Type type, string name, bool hasArg)
+        /// <summary>Finds a message method by name (any access, anywhere in the class hierarchy).</summary>
+        internal static MethodInfo FindMethod(Type type, string name)
         {
-            var key = (type, name, hasArg);
+            var key = (type, name);
             MethodInfo found;
             if (s_methods.TryGetValue(key, out found)) return found;
             for (Type t = type; t != null && found == null; t = t.BaseType)
             {
                 foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (m.Name != name || m.IsGenericMethodDefinition) continue;
-                    int n = m.GetParameters().Length;
-                    if (n > 1) continue;
-                    if (found == null || n == (hasArg ? 1 : 0)) found = m;
+                    if (m.Name == name) { found = m; break; }
                 }
             }
             s_methods[key] = found;
             return found;
         }
 
-        // Calls a message; exceptions are logged (as Unity does) and the caller goes on.
-        internal static void Send(MonoBehaviour mb, string name, object arg, bool hasArg)
+        // Calls a message, with arg if it takes one; exceptions are logged (as Unity does) and the caller goes on.
+        internal static void Send(MonoBehaviour mb, string name, object arg)
         {
-            MethodInfo m = FindMethod(mb.GetType(), name, hasArg);
+            MethodInfo m = FindMethod(mb.GetType(), name);
             if (m == null) return;
-            ParameterInfo[] ps = m.GetParameters();
-            object[] args = null;
-            if (ps.Length == 1)
-            {
-                Type pt = ps[0].ParameterType;
-                args = new[] { hasArg ? arg : (pt.IsValueType ? Activator.CreateInstance(pt) : null) };
-            }
             try
             {
-                object result = m.Invoke(mb, args);
-                if (result is IEnumerator routine) StartCoroutine(mb, routine, null);
+                m.Invoke(mb, m.GetParameters().Length == 1 ? new[] { arg } : null);
             }
             catch (TargetInvocationException e)
             {
-                Debug.LogException(e.InnerException ?? e);
-            }
-            catch (ArgumentException e)
-            {
-                Debug.LogException(e);
+                Debug.LogException(e.InnerException);
             }
         }
 
-        internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine, string methodName)
+        internal static void StartCoroutine(MonoBehaviour mb, IEnumerator routine)
         {
-            if (routine == null)
-            {
-                Debug.LogError("Coroutine couldn't be started: routine is null.");
-                return null;
-            }
             if (!IsAlive(mb))
             {
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + mb.name + "' is inactive!");
-                return null;
+                return;
             }
-            var co = new Coroutine { owner = mb, routine = routine, methodName = methodName };
+            var co = new Coroutine { owner = mb, routine = routine };
             coroutines.Add(co);
             Step(co);
-            return co;
         }
 
-        // Runs a coroutine up to its next yield and records what it waits for.
+        // Runs a coroutine up to its next yield: `yield return 0` waits a frame, WaitForSeconds its time.
         static void Step(Coroutine co)
         {
             bool more;
@@ -270,29 +240,11 @@ namespace UnityEngine
             }
             if (!more || co.done)
             {
-                bool completed = !co.done;
                 Finish(co);
-                if (completed) ResumeWaiters(co);
                 return;
             }
-            object y = co.routine.Current;
             co.yieldFrame = Time.frameCount;
-            co.resumeTime = -1f;
-            co.waitFor = null;
-            co.waitWww = null;
-            if (y is WaitForSeconds w) co.resumeTime = Time.time + w.seconds;
-            else if (y is Coroutine c) co.waitFor = c;
-            else if (y is WWW www) co.waitWww = www;
-            else if (y is IEnumerator nested) co.waitFor = StartCoroutine(co.owner, nested, null);
-        }
-
-        // Like Unity, a coroutine waiting on one that just completed goes on at once (not in the frame it yielded).
-        static void ResumeWaiters(Coroutine finished)
-        {
-            foreach (Coroutine w in coroutines.ToArray())
-            {
-                if (ReferenceEquals(w.waitFor, finished) && !w.done && IsAlive(w.owner) && Time.frameCount > w.yieldFrame) Step(w);
-            }
+            co.resumeTime = co.routine.Current is WaitForSeconds w ? Time.time + w.seconds : -1f;
         }
 
         static void Finish(Coroutine co)
@@ -301,11 +253,11 @@ namespace UnityEngine
             coroutines.Remove(co);
         }
 
-        internal static void StopCoroutines(MonoBehaviour mb, string methodName)
+        internal static void StopCoroutines(MonoBehaviour mb)
         {
             foreach (Coroutine co in coroutines.ToArray())
             {
-                if (ReferenceEquals(co.owner, mb) && (methodName == null || co.methodName == methodName)) Finish(co);
+                if (ReferenceEquals(co.owner, mb)) Finish(co);
             }
         }
     }

@@ -10,10 +10,7 @@ namespace UnityEngine
         internal Transform m_transform;
         internal bool m_activeSelf = true;
         internal bool persistent;
-        internal bool destroying;
         private string m_tag = "Untagged";
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name) : this(name, true) { }
 
@@ -28,7 +25,6 @@ namespace UnityEngine
         }
 
         public Transform transform { get { return m_transform; } }
-        public GameObject gameObject { get { return this; } }
         public string tag { get { return m_tag; } set { m_tag = value; } }
         public int layer { get; set; }
         public bool activeSelf { get { return m_activeSelf; } }
@@ -38,7 +34,7 @@ namespace UnityEngine
             get
             {
                 if (destroyed || !m_activeSelf) return false;
-                Transform p = m_transform is null ? null : m_transform.m_parent;
+                Transform p = m_transform.m_parent;
                 return p is null || p.gameObject.activeInHierarchy;
             }
         }
@@ -47,14 +43,14 @@ namespace UnityEngine
         {
             foreach (GameObject go in EngineHost.objects)
             {
-                if (!go.destroyed && !go.destroying && go.name == name && go.activeInHierarchy) return go;
+                if (go.name == name && go.activeInHierarchy) return go;
             }
             return null;
         }
 
         public void SetActive(bool value)
         {
-            if (destroyed || m_activeSelf == value) return;
+            if (m_activeSelf == value) return;
             bool was = activeInHierarchy;
             m_activeSelf = value;
             bool now = activeInHierarchy;
@@ -66,7 +62,7 @@ namespace UnityEngine
         {
             foreach (Component c in go.components.ToArray())
             {
-                if (c is MonoBehaviour mb && !mb.destroyed)
+                if (c is MonoBehaviour mb)
                 {
                     if (nowActive) EngineHost.Activate(mb);
                     else EngineHost.Deactivate(mb, true);
@@ -74,7 +70,7 @@ namespace UnityEngine
             }
             foreach (Transform child in go.m_transform.children.ToArray())
             {
-                if (!child.destroyed) PropagateActive(child.gameObject, nowActive);
+                PropagateActive(child.gameObject, nowActive);
             }
         }
 
@@ -85,11 +81,7 @@ namespace UnityEngine
 
         public Component AddComponent(Type componentType)
         {
-            foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-            {
-                if (req.m_Type0 != null && GetComponent(req.m_Type0) is null) AddComponent(req.m_Type0);
-            }
-            Component c = (Component)Activator.CreateInstance(componentType, true);
+            Component c = (Component)Activator.CreateInstance(componentType);
             c.m_gameObject = this;
             components.Add(c);
             if (c is MonoBehaviour mb) EngineHost.Activate(mb);
@@ -103,15 +95,6 @@ namespace UnityEngine
                 if (c is T t) return t;
             }
             return default(T);
-        }
-
-        public Component GetComponent(Type type)
-        {
-            foreach (Component c in components)
-            {
-                if (type.IsInstanceOfType(c)) return c;
-            }
-            return null;
         }
 
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
@@ -153,26 +136,21 @@ namespace UnityEngine
             }
         }
 
-        public void SendMessage(string methodName) { SendMessageInternal(methodName, null, false); }
+        public void SendMessage(string methodName) { SendMessage(methodName, null); }
 
-        public void SendMessage(string methodName, object value) { SendMessageInternal(methodName, value, true); }
-
-        void SendMessageInternal(string methodName, object value, bool hasArg)
+        public void SendMessage(string methodName, object value)
         {
-            if (destroyed) return;
             foreach (Component c in components.ToArray())
             {
-                if (c is MonoBehaviour mb && !mb.destroyed) EngineHost.Send(mb, methodName, value, hasArg);
+                if (c is MonoBehaviour mb && !mb.destroyed) EngineHost.Send(mb, methodName, value);
             }
         }
 
-        // Immediate destruction: OnDisable/OnDestroy for the whole hierarchy, then detach and unregister.
+        // Destruction: OnDisable/OnDestroy for the whole hierarchy, then detach and unregister.
         internal static void DestroyImmediateInternal(GameObject go)
         {
-            if (go.destroyed || go.destroying) return;
             var all = new List<GameObject>();
             Collect(go, all);
-            foreach (GameObject o in all) o.destroying = true;
             foreach (GameObject o in all)
             {
                 foreach (Component c in o.components.ToArray())
@@ -181,7 +159,7 @@ namespace UnityEngine
                 }
                 foreach (Component c in o.components.ToArray())
                 {
-                    if (c is MonoBehaviour mb && mb.awoken && !mb.destroyed) EngineHost.Send(mb, "OnDestroy", null, false);
+                    if (c is MonoBehaviour mb && mb.awoken) EngineHost.Send(mb, "OnDestroy", null);
                 }
             }
             Transform parent = go.m_transform.m_parent;
@@ -206,9 +184,9 @@ namespace UnityEngine
             if (c is MonoBehaviour mb)
             {
                 EngineHost.Deactivate(mb, true);
-                if (mb.awoken) EngineHost.Send(mb, "OnDestroy", null, false);
+                if (mb.awoken) EngineHost.Send(mb, "OnDestroy", null);
             }
-            if (!(c.m_gameObject is null)) c.m_gameObject.components.Remove(c);
+            c.m_gameObject.components.Remove(c);
             c.destroyed = true;
         }
     }

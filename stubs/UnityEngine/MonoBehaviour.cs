@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine: MonoBehaviour, coroutines and their yield instructions.
 using System;
 using System.Collections;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -11,64 +10,38 @@ namespace UnityEngine
         internal bool started;  // Start sent
         internal bool live;     // OnEnable sent and not yet matched by OnDisable
 
-        public Coroutine StartCoroutine(IEnumerator routine)
+        public void StartCoroutine(IEnumerator routine)
         {
-            return EngineHost.StartCoroutine(this, routine, null);
+            EngineHost.StartCoroutine(this, routine);
         }
 
-        public Coroutine StartCoroutine(string methodName)
+        public void StartCoroutine(string methodName)
         {
-            MethodInfo m = EngineHost.FindMethod(GetType(), methodName, false);
-            if (m is null || m.GetParameters().Length != 0 || !typeof(IEnumerator).IsAssignableFrom(m.ReturnType))
-            {
-                Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
-                return null;
-            }
-            return EngineHost.StartCoroutine(this, (IEnumerator)m.Invoke(this, null), methodName);
+            EngineHost.StartCoroutine(this, (IEnumerator)EngineHost.FindMethod(GetType(), methodName).Invoke(this, null));
         }
 
-        public void StopAllCoroutines() { EngineHost.StopCoroutines(this, null); }
-
-        /// <summary>Stops the coroutines of this behaviour started with StartCoroutine(methodName).</summary>
-        public void StopCoroutine(string methodName) { EngineHost.StopCoroutines(this, methodName); }
-
-        internal override void ResetForClone(GameObject go)
-        {
-            base.ResetForClone(go);
-            awoken = false;
-            started = false;
-            live = false;
-        }
+        public void StopAllCoroutines() { EngineHost.StopCoroutines(this); }
     }
 
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
 
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class Coroutine : YieldInstruction
+    // A running coroutine.
+    internal sealed class Coroutine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
-        internal string methodName;
         internal bool done;
         internal int yieldFrame;          // frame in which it last yielded; it resumes in a later frame
         internal float resumeTime = -1f;  // WaitForSeconds
-        internal Coroutine waitFor;       // yield return StartCoroutine(...)
-        internal WWW waitWww;             // yield return www
-
-        internal Coroutine() { }
     }
 
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
-        public Type m_Type0;
-
-        public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
+        public RequireComponent(Type requiredComponent) { }
     }
 }

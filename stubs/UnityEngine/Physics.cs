@@ -5,35 +5,18 @@ namespace UnityEngine
 {
     public struct Ray
     {
-        private Vector3 m_direction;
-
-        public Ray(Vector3 origin, Vector3 direction)
-        {
-            this.origin = origin;
-            m_direction = direction.normalized;
-        }
-
-        public Vector3 origin { get; set; }
-        public Vector3 direction { get { return m_direction; } set { m_direction = value.normalized; } }
-
-        public Vector3 GetPoint(float distance) { return origin + direction * distance; }
+        internal Vector3 origin;
+        internal Vector3 direction;
     }
 
     public struct RaycastHit
     {
-        public Vector3 point { get; set; }
-        public float distance { get; set; }
+        public Vector3 point { get; internal set; }
         public Collider collider { get; internal set; }
-        public Transform transform { get { return collider is null ? null : collider.transform; } }
     }
 
     public static class Physics
     {
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
-        {
-            return Raycast(ray, out hitInfo, maxDistance, -1);
-        }
-
         /// <summary>Nearest enabled BoxCollider on an active object whose layer is in layerMask.</summary>
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
@@ -42,7 +25,7 @@ namespace UnityEngine
             float best = float.PositiveInfinity;
             foreach (GameObject go in EngineHost.objects)
             {
-                if (go.destroyed || !go.activeInHierarchy || ((1 << go.layer) & layerMask) == 0) continue;
+                if (!go.activeInHierarchy || ((1 << go.layer) & layerMask) == 0) continue;
                 foreach (Component c in go.components)
                 {
                     if (!(c is BoxCollider box) || !box.enabled) continue;
@@ -50,7 +33,7 @@ namespace UnityEngine
                     if (Intersect(ray, box, out d) && d <= maxDistance && d < best)
                     {
                         best = d;
-                        hitInfo = new RaycastHit { point = ray.GetPoint(d), distance = d, collider = box };
+                        hitInfo = new RaycastHit { point = ray.origin + ray.direction * d, collider = box };
                         found = true;
                     }
                 }
@@ -63,7 +46,7 @@ namespace UnityEngine
         {
             distance = 0f;
             Transform t = box.transform;
-            Vector3 c = t.position + box.center;
+            Vector3 c = t.position;
             Vector3 s = t.localScale;
             float[] center = { c.x, c.y, c.z };
             float[] ext = { Math.Abs(box.size.x * s.x) / 2f, Math.Abs(box.size.y * s.y) / 2f, Math.Abs(box.size.z * s.z) / 2f };
@@ -98,28 +81,18 @@ namespace UnityEngine
 
     public class BoxCollider : Collider
     {
-        public Vector3 center { get; set; } = Vector3.zero;
         public Vector3 size { get; set; } = Vector3.one;
     }
 
     public class Rigidbody : Component
     {
         public Vector3 velocity { get; set; }
-        public bool isKinematic { get; set; }
-        public bool useGravity { get; set; } = true;
     }
 
     public class Collision
     {
-        public Collision(GameObject other)
-        {
-            gameObject = other;
-            transform = other.transform;
-            collider = other.GetComponent<Collider>();
-        }
+        public Collision(GameObject other) { gameObject = other; }
 
-        public GameObject gameObject { get; private set; }
-        public Collider collider { get; private set; }
-        public Transform transform { get; private set; }
+        public GameObject gameObject { get; }
     }
 }

@@ -2,7 +2,6 @@
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Text;
 
 namespace UnityEngine
 {
@@ -23,8 +22,6 @@ namespace UnityEngine
 
         public static bool HasKey(string key) { return Data.ContainsKey(key); }
 
-        public static int GetInt(string key) { return GetInt(key, 0); }
-
         public static int GetInt(string key, int defaultValue)
         {
             string s;
@@ -32,55 +29,13 @@ namespace UnityEngine
             return Data.TryGetValue(key, out s) && int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out v) ? v : defaultValue;
         }
 
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
-
-        public static float GetFloat(string key, float defaultValue)
-        {
-            string s;
-            float v;
-            return Data.TryGetValue(key, out s) && float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : defaultValue;
-        }
-
-        public static string GetString(string key) { return GetString(key, ""); }
-
-        public static string GetString(string key, string defaultValue)
-        {
-            string s;
-            return Data.TryGetValue(key, out s) ? s : defaultValue;
-        }
-
-        public static void SetInt(string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
-        public static void SetFloat(string key, float value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
-        public static void SetString(string key, string value) { Set(key, value ?? ""); }
-
-        public static void DeleteKey(string key)
-        {
-            Data.Remove(key);
-            Save();
-        }
-
         public static void DeleteAll()
         {
             Data.Clear();
-            Save();
+            File.WriteAllText(FilePath, "");
         }
 
-        public static void Save()
-        {
-            var sb = new StringBuilder();
-            foreach (KeyValuePair<string, string> kv in Data) sb.Append(Escape(kv.Key)).Append('\t').Append(Escape(kv.Value)).Append('\n');
-            File.WriteAllText(FilePath, sb.ToString());
-        }
-
-        /// <summary>Host/test side: drops the memory copy so the next read loads the file again.</summary>
-        public static void Reload() { s_data = null; }
-
-        static void Set(string key, string value)
-        {
-            Data[key] = value;
-            Save();
-        }
-
+        // The file has one "key<TAB>value" line per key.
         static void Load()
         {
             s_data = new Dictionary<string, string>();
@@ -90,34 +45,8 @@ namespace UnityEngine
             {
                 int tab = line.IndexOf('\t');
                 if (tab < 0) continue;
-                s_data[Unescape(line.Substring(0, tab))] = Unescape(line.Substring(tab + 1));
+                s_data[line.Substring(0, tab)] = line.Substring(tab + 1);
             }
-        }
-
-        // Tabs, newlines and backslashes in keys/values are written as \t, \n, \r, \\.
-        static string Escape(string s)
-        {
-            return s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n").Replace("\r", "\\r");
-        }
-
-        static string Unescape(string s)
-        {
-            if (s.IndexOf('\\') < 0) return s;
-            var sb = new StringBuilder();
-            for (int i = 0; i < s.Length; i++)
-            {
-                char c = s[i];
-                if (c == '\\' && i + 1 < s.Length)
-                {
-                    char n = s[i + 1];
-                    if (n == 't') { sb.Append('\t'); i++; continue; }
-                    if (n == 'n') { sb.Append('\n'); i++; continue; }
-                    if (n == 'r') { sb.Append('\r'); i++; continue; }
-                    if (n == '\\') { sb.Append('\\'); i++; continue; }
-                }
-                sb.Append(c);
-            }
-            return sb.ToString();
         }
     }
 }

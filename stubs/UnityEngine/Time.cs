@@ -9,7 +9,6 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float timeScale { get; set; } = 1f;
         public static float unscaledTime { get { return (float)s_unscaledTime; } }
-        public static float realtimeSinceStartup { get { return (float)s_unscaledTime; } }
         public static int frameCount { get; private set; }
 
         internal static void Advance(float dt)

@@ -1,10 +1,9 @@
 // Stand-in for the Unity engine: Transform (translation-only hierarchy: world = parent world + local).
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform m_parent;
         internal List<Transform> children = new List<Transform>();
@@ -28,61 +27,37 @@ namespace UnityEngine
             set { localRotation = value; }
         }
 
-        public Vector3 forward { get { return rotation * Vector3.forward; } }
-        public Vector3 right { get { return rotation * Vector3.right; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
-
-        /// <summary>Setting keeps the world position.</summary>
+        /// <summary>Setting (on an object without a parent yet) keeps the world position.</summary>
         public Transform parent
         {
             get { return m_parent; }
             set
             {
-                Transform p = IsAlive(value) ? value : null;
-                if (ReferenceEquals(p, m_parent)) return;
                 GameObject go = gameObject;
                 bool was = go.activeInHierarchy;
                 Vector3 world = position;
-                if (!(m_parent is null)) m_parent.children.Remove(this);
-                m_parent = p;
-                if (!(p is null)) p.children.Add(this);
+                m_parent = value;
+                value.children.Add(this);
                 position = world;
                 bool now = go.activeInHierarchy;
                 if (was != now) GameObject.PropagateActive(go, now);
             }
         }
 
-        public void SetParent(Transform p) { parent = p; }
-
         public int childCount { get { return children.Count; } }
 
         public Transform GetChild(int index) { return children[index]; }
 
-        /// <summary>Direct child by name ("a/b" paths walk down), or null.</summary>
+        /// <summary>Direct child by name, or null.</summary>
         public Transform Find(string name)
         {
-            Transform t = this;
-            foreach (string part in name.Split('/'))
+            foreach (Transform c in children)
             {
-                Transform next = null;
-                foreach (Transform c in t.children)
-                {
-                    if (c.name == part) { next = c; break; }
-                }
-                if (next is null) return null;
-                t = next;
+                if (c.name == name) return c;
             }
-            return t;
+            return null;
         }
 
         public Transform FindChild(string name) { return Find(name); }
-
-        public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
-
-        internal override void ResetForClone(GameObject go)
-        {
-            base.ResetForClone(go);
-            children = new List<Transform>();
-        }
     }
 }

@@ -13,15 +13,13 @@ namespace UnityEngine
         string m_error;
         string m_text = "";
 
-        /// <summary>Starts the request at once. WWW_REDIRECT ("from=to;from=to") rewrites URL prefixes.</summary>
+        /// <summary>Starts the request at once. WWW_REDIRECT ("from=to", set by the host) rewrites a URL prefix.</summary>
         public WWW(string url)
         {
-            this.url = url;
             string target = Redirect(url);
             Task.Run(() => Fetch(target));
         }
 
-        public string url { get; private set; }
         public bool isDone { get { return m_done; } }
         /// <summary>Null on a 2xx answer (and while running); else e.g. "404 Not Found" or the exception message.</summary>
         public string error { get { return m_done ? m_error : null; } }
@@ -31,15 +29,9 @@ namespace UnityEngine
         static string Redirect(string url)
         {
             string setting = Environment.GetEnvironmentVariable("WWW_REDIRECT");
-            if (string.IsNullOrEmpty(setting) || url == null) return url;
-            foreach (string pair in setting.Split(';'))
-            {
-                int eq = pair.IndexOf('=');
-                if (eq <= 0) continue;
-                string from = pair.Substring(0, eq).Trim(), to = pair.Substring(eq + 1).Trim();
-                if (url.StartsWith(from, StringComparison.Ordinal)) return to + url.Substring(from.Length);
-            }
-            return url;
+            int eq = setting.IndexOf('=');
+            string from = setting.Substring(0, eq);
+            return url.StartsWith(from, StringComparison.Ordinal) ? setting.Substring(eq + 1) + url.Substring(from.Length) : url;
         }
 
         async Task Fetch(string target)
@@ -57,7 +49,7 @@ namespace UnityEngine
                     else
                     {
                         m_text = "";
-                        m_error = (int)resp.StatusCode + " " + (resp.ReasonPhrase ?? resp.StatusCode.ToString());
+                        m_error = (int)resp.StatusCode + " " + resp.ReasonPhrase;
                     }
                 }
             }
