@@ -113,12 +113,13 @@ public static class GameScenes
             tab.AddComponent<UILabel>();
         }
         shop.backBtn.AddComponent<UISprite>();
-        // Each product cell's full price as set in the scene (the sale shows it less 20%).
-        SetPrices(shop.coinCells, 0.99f, 4.99f, 9.99f, 19.99f, 49.99f);
-        SetPrices(shop.dollarCells, 1.99f, 4.99f, 9.99f, 19.99f);
-        SetPrices(shop.spinTokenCells, 4.99f, 9.99f, 19.99f);
-        SetPrices(shop.potionCells, 0.99f, 1.99f, 4.99f);
-        SetPrices(shop.goldBarCells, 4.99f, 9.99f, 19.99f);
+        // Each product cell's full price as set in the scene, and from which cell on the products
+        // have a sale version (the sale shows those less 20%).
+        SetPrices(shop.coinCells, 1, 0.99f, 4.99f, 9.99f, 19.99f, 49.99f);
+        SetPrices(shop.dollarCells, 1, 1.99f, 4.99f, 9.99f, 19.99f);
+        SetPrices(shop.spinTokenCells, 0, 4.99f, 9.99f, 19.99f);
+        SetPrices(shop.potionCells, 2, 0.99f, 1.99f, 4.99f);
+        SetPrices(shop.goldBarCells, 0, 4.99f, 9.99f, 19.99f);
 
         pUICoinLabReferences lab = Kit(refs.coinLabKit, "UICoinLabReferences").AddComponent<pUICoinLabReferences>();
         Wire.Fill(lab,
@@ -149,18 +150,20 @@ public static class GameScenes
         upcoming.topNonQuestPrizeSprite.gameObject.AddComponent<cUpcomingPrizeAnim>();
         upcoming.topNonQuestPrizeBuyBtn.AddComponent<BoxCollider>();
         upcoming.buyBtnGoldBarE.AddComponent<BoxCollider>();
-        upcoming.prize.AddComponent<TweenPosition>();
+        TweenPosition slide = upcoming.prize.AddComponent<TweenPosition>();
+        slide.eventReceiver = dialog;
+        slide.callWhenFinished = "AnimateBox";
         upcoming.nextQuestPrizeBottom.AddComponent<UISprite>();
         upcoming.boxPrefab.AddComponent<Animation>();
         GameObject button = new GameObject("NextPrizeBtn");
         button.transform.parent = hud.transform;
-        button.AddComponent<NextPrizeButton>().dialog = dialog;
+        button.AddComponent<DialogButton>().dialog = dialog;
         return dialog;
     }
 
-    // The HUD's next-prize button: as its NGUI button components do, a click activates the
-    // change-prize dialog and calls its Show.
-    class NextPrizeButton : MonoBehaviour
+    // A HUD button (next prize, fairy): as its NGUI button components do, a click activates its
+    // dialog and calls its Show.
+    class DialogButton : MonoBehaviour
     {
         public GameObject dialog;
 
@@ -171,22 +174,26 @@ public static class GameScenes
         }
     }
 
-    // The fairy's "watch a video for the bonus" dialog: rolls the reward when it opens.
+    // The fairy and its "watch a video for the bonus" dialog, which rolls the reward when it opens.
     static void BuildAdsConfirmationDialog(GameObject hud)
     {
         GameObject dialog = Kit(hud, "AdsConfirmationDlg");
         Wire.Add<cAdsConfirmationDlg>(dialog);
+        GameObject fairy = new GameObject("Fairy");
+        fairy.transform.parent = hud.transform;
+        fairy.AddComponent<DialogButton>().dialog = dialog;
         GameObject watch = new GameObject("FairyWatchVideoBtn");
         watch.transform.parent = dialog.transform;
         watch.AddComponent<eWatchVideoClick>().placement = AdPlacement.Fairy;
     }
 
-    static void SetPrices(GameObject[] cells, params float[] prices)
+    static void SetPrices(GameObject[] cells, int saleFrom, params float[] prices)
     {
         for (int i = 0; i < cells.Length; i++)
         {
             pShopTabRef cell = cells[i].GetComponent<pShopTabRef>();
             cell.price = prices[i];
+            cell.hasSale = i >= saleFrom;
             cell.UpdateCell(0f, false);
         }
     }

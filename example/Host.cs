@@ -53,17 +53,4 @@ public static class Host
             Thread.Sleep(16);
         }
     }
-
-    /// <summary>
-    /// Runs frames until the condition holds (downloads finish in real time), at most maxFrames.
-    /// </summary>
-    public static bool FramesUntil(Func<bool> done, int maxFrames = 3000)
-    {
-        for (int i = 0; i < maxFrames && !done(); i++)
-        {
-            EngineHost.Frame();
-            Thread.Sleep(1);
-        }
-        return done();
-    }
 }

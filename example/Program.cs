@@ -15,7 +15,7 @@ public static class Program
     {
         bool debugBuild = args.Contains("debug");
         string save = args.Where(a => a.StartsWith("save=")).Select(a => a.Substring(5)).FirstOrDefault()
-            ?? Path.Combine(Path.GetTempPath(), "coinparty-example");
+            ?? Path.Combine(Path.GetTempPath(), "game-example");
         Host.Start(debugBuild, save);
         foreach (string arg in args)
         {
@@ -46,8 +46,10 @@ public static class Program
         string typeName = parts[0].Substring(0, parts[0].LastIndexOf('.'));
         string methodName = parts[0].Substring(parts[0].LastIndexOf('.') + 1);
         Type type = typeof(cAppManager).Assembly.GetType(typeName);
-        MethodInfo method = type.GetMethods().First(m => m.Name == methodName && m.GetParameters().Length == parts.Length - 1);
-        object[] callArgs = method.GetParameters().Select((p, i) => p.ParameterType.IsEnum
+        // Parameters left out take their defaults.
+        MethodInfo method = type.GetMethods().First(m => m.Name == methodName && m.GetParameters().Length >= parts.Length - 1
+            && m.GetParameters().Count(p => !p.IsOptional) <= parts.Length - 1);
+        object[] callArgs = method.GetParameters().Select((p, i) => i + 1 >= parts.Length ? p.DefaultValue : p.ParameterType.IsEnum
             ? Enum.Parse(p.ParameterType, parts[i + 1]) : Convert.ChangeType(parts[i + 1], p.ParameterType)).ToArray();
         method.Invoke(null, callArgs);
     }

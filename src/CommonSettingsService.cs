@@ -44,8 +44,6 @@ public class CommonSettingsService : MonoBehaviour
     IEnumerator ExecuteRequest(WWW request)
     {
         bool isTimedOut = false;
-        // When the loop times out, the coroutine ends through yield break. The code after the
-        // loop, including the prefs fallback, then never runs.
         while (!request.isDone)
         {
             if (timeElapsed < TIME_OUT)
@@ -57,7 +55,7 @@ public class CommonSettingsService : MonoBehaviour
             {
                 Debug.LogError("ERROR!! Sale settings call timed out");
                 isTimedOut = true;
-                yield break;
+                break;
             }
         }
         if (!isTimedOut && request.error == null)

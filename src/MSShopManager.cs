@@ -11,11 +11,11 @@ public static class MSShopManager
 
 	static MSShopProcInterface store;
 
-	public static void InitializeIOS(string[] productIds) { Initialize(new StoreStandIn("iOS", productIds)); }
-	public static void InitializeGoogle(string publicKey) { Initialize(new StoreStandIn("Google", null)); }
-	public static void InitializeAmazon(string[] productIds) { Initialize(new StoreStandIn("Amazon", productIds)); }
-	public static void InitializeWP8() { Initialize(new StoreStandIn("WP8", null)); }
-	public static void InitializeWindows(string[] productIds) { Initialize(new StoreStandIn("WindowsUniversal", productIds)); }
+	public static void InitializeIOS(string[] productIds) { Initialize(new StoreStandIn("iOS")); }
+	public static void InitializeGoogle(string publicKey) { Initialize(new StoreStandIn("Google")); }
+	public static void InitializeAmazon(string[] productIds) { Initialize(new StoreStandIn("Amazon")); }
+	public static void InitializeWP8() { Initialize(new StoreStandIn("WP8")); }
+	public static void InitializeWindows(string[] productIds) { Initialize(new StoreStandIn("WindowsUniversal")); }
 
 	static void Initialize(MSShopProcInterface platformStore)
 	{
@@ -30,7 +30,17 @@ public static class MSShopManager
 		}
 		else if (!store.ArePurchasesEnabled())
 		{
-			if (purchasesDisabledListeners != null) purchasesDisabledListeners();
+			if (gSimulation.platform == gSimulation.Platform.iOS)
+			{
+				if (purchasesDisabledListeners != null) purchasesDisabledListeners();
+				return;
+			}
+			// Elsewhere the store cannot sell: on Google billing is off or no account is signed in.
+			MSShopTranResult result = new MSShopTranResult();
+			result.productId = productId;
+			result.errorCode = gSimulation.platform == gSimulation.Platform.Google
+				? MSShopTranResult.ERROR_GOOGLE_BILLING : MSShopTranResult.ERROR_PURCHASE_FAILED;
+			OnPurchaseFailed(result);
 		}
 		else
 		{

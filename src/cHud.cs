@@ -77,6 +77,7 @@ public static class cHud
 
 	public static void ResetKarma()
 	{
+		cTableCurrentKarmas.SetKarmaFillForCurrentTable(0f);
 		refs.karmaFill.fillAmount = 0f;
 		NGUITools.SetActive(refs.karmaIcon.gameObject, false);
 	}

@@ -165,8 +165,7 @@ public static string[] specialNames = new string[]{"COIN\nREGEN", "REGEN MAX", "
             }
             else if (cUI.activeId == cUI.UI.mainMenu)
             {
-                // The potions branch refreshes the coin text on the main menu.
-                cHud.SetCoinText(cMasterPrefs.Instance.Coins.ToString());
+                cHud.UpdatePotionCount();
             }
         }
     }

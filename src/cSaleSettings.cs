@@ -81,7 +81,7 @@ public class cSaleSettings : MonoBehaviour {
 				Debug.LogError("ERROR!! Sale settings call timed out");
 				
 				isTimedOut = true;
-				yield break;
+				break;
 			}
 		}
 		if (!isTimedOut && request.error == null)

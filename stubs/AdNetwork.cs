@@ -5,9 +5,6 @@ using UnityEngine;
 
 public static class AdNetwork
 {
-    /// <summary>Each placement whose video was played, in order.</summary>
-    public static List<string> shown = new List<string>();
-
     static readonly HashSet<string> ready = new HashSet<string>();
 
     /// <summary>A rewarded video for the placement becomes ready.</summary>
@@ -27,7 +24,6 @@ public static class AdNetwork
     {
         ready.Remove(placement);
         Debug.Log("[AdNetwork] rewarded video played: " + placement);
-        shown.Add(placement);
         if (onFinished != null) onFinished(true);
     }
 }

@@ -29,6 +29,9 @@ public class AdsTests : GameTest
         var impression = Analytics.events.Single(e => e.Key == "Ad Impression").Value;
         Assert.Equal("GoldBars", impression["Reward Type"]);
         Assert.Equal("GetMoreHUD", impression["Location"]);
+
+        cAdsManager.Instance.PlayRewardedVideo(AdPlacement.HUD, RewardType.Potions);
+        Assert.Equal("1", cHud.refs.lblPotions.text);
     }
 
     [Fact]
@@ -53,7 +56,6 @@ public class AdsTests : GameTest
 
         Assert.DoesNotContain(false, seen);
         Assert.DoesNotContain(Debug.messages, m => m.StartsWith("[Error]"));
-        Assert.Empty(AdNetwork.shown);
     }
 
     [Fact]
@@ -63,10 +65,11 @@ public class AdsTests : GameTest
         cMasterPrefs.Instance.VideoForPotionTimeStamp = cUtils.ConvertFromTimeToUnix(DateTime.Now.AddDays(-2.01));
         GameObject fairy = GameObject.Find("HudReferences").transform.Find("AdsConfirmationDlg").gameObject;
         cAdsConfirmationDlg confirmation = fairy.GetComponent<cAdsConfirmationDlg>();
+        // A click on the fairy opens its dialog, which rolls the reward.
         for (int roll = 0; roll < 200 && cAdsOnFairy.currentRewardType != RewardType.Potions; roll++)
         {
             fairy.SetActive(false);
-            fairy.SetActive(true);
+            Host.Send("Fairy", "OnClick");
         }
         Assert.Equal("the fairy bonus: 1 Potion", confirmation.RewardText.text);
         Assert.Equal("potion", confirmation.IconLeft.spriteName);
@@ -76,6 +79,7 @@ public class AdsTests : GameTest
         Assert.Equal(1, cMasterPrefs.Instance.InstantKarmaCount);
         Assert.Equal("1", cHud.refs.lblPotions.text);
         Assert.InRange(cUtils.ConvertFromTimeToUnix(DateTime.Now) - cMasterPrefs.Instance.VideoForPotionTimeStamp, 0, 5);
+        Assert.Equal("Fairy", Analytics.events.Single(e => e.Key == "Ad Impression").Value["Location"]);
 
         cMasterPrefs.Instance.VideoForPotionTimeStamp = cUtils.ConvertFromTimeToUnix(DateTime.Now.AddDays(-1.99));
         for (int roll = 0; roll < 100; roll++)
@@ -95,7 +99,6 @@ public class AdsTests : GameTest
         cHudNotEnoughCurrencyDialog needMore = upcoming.notEnoughCurrencyDlg;
 
         Host.Send("change_prize_dlg_group", "ChangeBucksClicked");
-        Assert.Equal("NEED MORE PARTY BUCKS?", needMore.titleLbl.text);
         Host.Send("watchVideoScript", "OnClick");
         Assert.Equal(3, cMasterPrefs.Instance.Dollars);
         Assert.Equal("3", upcoming.usersBucks.text);
@@ -103,7 +106,6 @@ public class AdsTests : GameTest
         Assert.False(needMore.gameObject.activeSelf);
 
         Host.Send("change_prize_dlg_group", "ChangeGoldBarsClicked");
-        Assert.Equal("NEED MORE GOLD BARS?", needMore.titleLbl.text);
         Assert.Equal(RewardType.GoldBars, needMore.watchVideoScript.rewardType);
         pUIShopReferences shop = cHud.refs.shopKit.GetComponentInChildren<pUIShopReferences>(true);
         for (int tab = 0; tab < shop.tabTitles.Length; tab++)

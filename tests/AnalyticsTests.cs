@@ -36,7 +36,6 @@ public class AnalyticsTests : GameTest
         Boot();
         cBanker.CollectSideKarma();
         cAnalyticsInterface.PlayAreaEnd();
-        cAnalyticsInterface.PlayAreaEnd();
-        Assert.Equal(new[] { "design:PlayArea:End:1:Bank_Rate=0", "design:PlayArea:End:1:Bank_Rate=0" }, GameAnalytics.events);
+        Assert.Equal(new[] { "design:PlayArea:End:1:Bank_Rate=0" }, GameAnalytics.events);
     }
 }

@@ -16,7 +16,7 @@ public class AudioTests : GameTest
     public void EffectsAndMusicFollowTheSwitchesTheTableAndTheScreens()
     {
         Host.Start(false, save);
-        cMasterPrefs.Instance.SessionNumber = 1; // a second session keeps the music on
+        cMasterPrefs.Instance.SessionNumber = 1; // the launch counts a second session, which keeps the music on
         EngineHost.Frames(3);
         Assert.True(Refs.BGMusicOcean.isPlaying);
         Assert.False(Refs.eventSound.isPlaying);

@@ -29,9 +29,9 @@ public class BootTests : GameTest
         Assert.Equal("StartScene", Application.loadedLevelName);
 
         Host.Send("StartScene", "StagingClicked");
+        Assert.Equal("https://staging-api-host.example/iap/credit_transaction", gConstants.SERVER_URL_IAP_SUBMISSION);
         EngineHost.Frames(2);
 
-        Assert.Equal((int)BuildEnvironment.Staging, gConstants.BUILD_ENVIRONMENT_ID);
         Assert.Equal("SceneMain", Application.loadedLevelName);
     }
 

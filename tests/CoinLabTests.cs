@@ -155,22 +155,22 @@ public class CoinLabTests : GameTest
 
         Assert.Equal("REGEN MAX", n.title.text);
         Assert.True(n.tutorialInfoGroup.activeSelf);
-        EngineHost.RunSeconds(5.5f);
+        RunSeconds(5.5f);
         Assert.False(n.tweenOfferNotification.gameObject.activeSelf);
 
-        EngineHost.RunSeconds(1f);
+        RunSeconds(1f);
         Assert.True(n.tweenOfferNotification.gameObject.activeSelf);
         Assert.True(n.coinsOffer.activeSelf);
         Assert.Equal("50", n.coinsCount.text);
         Assert.Single(cLabNotification.queue);
 
-        EngineHost.RunSeconds(3f);
+        RunSeconds(3f);
         Assert.False(n.potionsOffer.activeSelf);
-        EngineHost.RunSeconds(1f);
+        RunSeconds(1f);
         Assert.True(n.potionsOffer.activeSelf);
         Assert.Equal("2", n.potionsCount.text);
 
-        EngineHost.RunSeconds(4f);
+        RunSeconds(4f);
         Assert.False(cLabNotification.uiLabNotification.activeSelf);
         Assert.False(cLabNotification.notificationBusy);
     }

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -16,7 +17,7 @@ using Xunit;
 /// </summary>
 public abstract class GameTest : IDisposable
 {
-    protected readonly string save = Path.Combine(Path.GetTempPath(), "coinparty-test-" + Guid.NewGuid().ToString("N"));
+    protected readonly string save = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 
     protected GameTest()
     {
@@ -57,7 +58,6 @@ public abstract class GameTest : IDisposable
     /// </summary>
     protected static void NewProcess()
     {
-        EngineHost.Reset();
         SettingsHost.Stop();
         foreach ((FieldInfo field, object value) in startValues)
         {
@@ -81,6 +81,24 @@ public abstract class GameTest : IDisposable
         EngineHost.Frames(3);
     }
 
+    protected static void RunSeconds(float seconds)
+    {
+        EngineHost.Frames((int)Math.Ceiling(seconds * 60f - 1e-4));
+    }
+
+    /// <summary>
+    /// Runs frames until the condition holds (downloads finish in real time), at most maxFrames.
+    /// </summary>
+    protected static bool FramesUntil(Func<bool> done, int maxFrames = 3000)
+    {
+        for (int i = 0; i < maxFrames && !done(); i++)
+        {
+            EngineHost.Frame();
+            Thread.Sleep(1);
+        }
+        return done();
+    }
+
     protected static bool Logged(string text)
     {
         return Debug.messages.Any(m => m.Contains(text));
@@ -88,7 +106,6 @@ public abstract class GameTest : IDisposable
 
     public void Dispose()
     {
-        EngineHost.Reset();
         SettingsHost.Stop();
         foreach (string folder in new[] { save, save + "-host" })
         {

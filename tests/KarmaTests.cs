@@ -17,7 +17,7 @@ public class KarmaTests : GameTest
 
         Assert.Equal(1, cMasterPrefs.Instance.InstantKarmaCount);
         Assert.False(cHud.refs.instantKarmaDialog.activeSelf);
-        Assert.Equal(gEconomy.generalSettings.maxKarma, cTableCurrentKarmas.GetKarmaFillForCurrentTable());
+        Assert.Equal(0f, cTableCurrentKarmas.GetKarmaFillForCurrentTable());
         Assert.Equal(3, cTableCurrentKarmas.GetKarmaTypeForCurrentTable());
         Assert.True(cTable.isMegaDozerActive());
         Assert.Contains("design:PlayArea:Karma:Mega Doze", GameAnalytics.events);
@@ -25,10 +25,12 @@ public class KarmaTests : GameTest
         cInstantKarma.GetInstantKarma(3);
         Assert.Equal(1, cMasterPrefs.Instance.InstantKarmaCount);
 
-        EngineHost.RunSeconds(cData.GetKarmaPowerDuration(3) - 0.5f);
+        RunSeconds(cData.GetKarmaPowerDuration(3) - 0.5f);
         Assert.True(cTable.isMegaDozerActive());
-        EngineHost.RunSeconds(0.6f);
+        RunSeconds(0.6f);
         Assert.False(cTable.isMegaDozerActive());
+        cBanker.CollectSideKarma();
+        Assert.Equal(6f, cTableCurrentKarmas.GetKarmaFillForCurrentTable());
     }
 
     [Fact]

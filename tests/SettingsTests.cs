@@ -1,4 +1,7 @@
+using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -32,7 +35,7 @@ public class SettingsTests : GameTest
         const string url = "http://127.0.0.1:8123/api";
         Host.Start(false, save, Folder("{\"url_fallback\": \"" + url + "\"}", "{\"general_settings\": {\"is_weekend_sale\": 1}}"));
 
-        Assert.True(Host.FramesUntil(() => gConstants.BASE_URL == url && cSaleSettings.isWeekendSale == 1));
+        Assert.True(FramesUntil(() => gConstants.BASE_URL == url && cSaleSettings.isWeekendSale == 1));
         Assert.Equal(url + "/us/", gConstants.SERVER_URL_USER);
         Assert.Equal(url + "/iap/ins_iap", gConstants.SERVER_URL_IAP);
         Assert.Equal(url + "/iap/credit_transaction", gConstants.SERVER_URL_IAP_SUBMISSION);
@@ -49,7 +52,7 @@ public class SettingsTests : GameTest
         Host.Start(false, save, folder);
         SettingsHost.Stop();
 
-        Assert.True(Host.FramesUntil(() => gConstants.BASE_URL == Saved && Logged("Loaded From Prefs")));
+        Assert.True(FramesUntil(() => gConstants.BASE_URL == Saved && Logged("Loaded From Prefs")));
         Assert.Equal(Saved + "/iap/credit_transaction", gConstants.SERVER_URL_IAP_SUBMISSION);
         Assert.Equal(1, cSaleSettings.isWeekendSale);
 
@@ -58,8 +61,25 @@ public class SettingsTests : GameTest
         Application.internetReachability = NetworkReachability.NotReachable;
         Host.Start(false, save, folder);
 
-        Assert.False(Host.FramesUntil(() => Logged("SettingsDownloadSuccess"), 300));
+        Assert.False(FramesUntil(() => Logged("SettingsDownloadSuccess"), 300));
         Assert.Equal(start, gConstants.BASE_URL);
+        Assert.Equal(1, cSaleSettings.isWeekendSale);
+    }
+
+    [Fact]
+    public void ADownloadThatTimesOutFallsBackToTheSavedValues()
+    {
+        SavedFromAnEarlierSession();
+        // A settings host that takes the request and never answers.
+        TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+        silent.Start();
+        Host.Start(false, save);
+        Environment.SetEnvironmentVariable("WWW_REDIRECT", "https://settings-host.example=http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port);
+        EngineHost.Frames(20010);
+        silent.Stop();
+
+        Assert.True(Logged("Sale settings call timed out"));
+        Assert.Equal(Saved, gConstants.BASE_URL);
         Assert.Equal(1, cSaleSettings.isWeekendSale);
     }
 
@@ -70,8 +90,8 @@ public class SettingsTests : GameTest
         string start = gConstants.BASE_URL;
         Host.Start(false, save, Folder("{\"other\": \"x\"}", "{\"general_settings\": {\"other\": 0}}"));
 
-        Assert.True(Host.FramesUntil(() => Logged("SettingsDownloadSuccess")));
-        Host.FramesUntil(() => false, 100);
+        Assert.True(FramesUntil(() => Logged("SettingsDownloadSuccess")));
+        FramesUntil(() => false, 100);
         Assert.Equal(start, gConstants.BASE_URL);
         Assert.Equal(Saved, cMasterPrefs.Instance.FallBackUrl);
         Assert.Equal(1, cSaleSettings.isWeekendSale);

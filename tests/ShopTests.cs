@@ -28,22 +28,22 @@ public class ShopTests : GameTest
     [Fact]
     public void AStoreThatCannotSellSaysWhy()
     {
-        gSimulation.platform = gSimulation.Platform.iOS;
         OpenShop();
-        StoreStandIn.AnswerNextPurchaseFailed(MSShopTranResult.ERROR_GOOGLE_BILLING);
+        StoreStandIn.purchasesEnabled = false;
         cShop.Buy650Coins();
         Assert.StartsWith("Please sign in to your Google account", cHud.refs.lblError.text);
-        StoreStandIn.AnswerNextPurchaseFailed(MSShopTranResult.ERROR_PURCHASE_FAILED);
+        gSimulation.platform = gSimulation.Platform.Amazon;
         cShop.Buy30Bucks();
         Assert.StartsWith("Your purchase could not be completed", cHud.refs.lblError.text);
-        StoreStandIn.purchasesEnabled = false;
+        Assert.Equal(2, GameAnalytics.events.Count(e => e.StartsWith("design:Bank:IAP:Failed")));
+        gSimulation.platform = gSimulation.Platform.iOS;
         cShop.Buy15Tokens();
         Assert.StartsWith("In-App Purchases are disabled", cHud.refs.lblError.text);
         Application.internetReachability = NetworkReachability.NotReachable;
         cShop.Buy4Potions();
         Assert.Equal(mHudDialogs.DialogId.internetRequired, cHudDialogs.currentDialogId);
 
-        Assert.Equal(2, StoreStandIn.requests.Count);
+        Assert.Empty(StoreStandIn.requests);
         Assert.Equal(new[] { 100, 10, 0, 0 }, new[] { cMasterPrefs.Instance.Coins, cMasterPrefs.Instance.Dollars,
             cMasterPrefs.Instance.SpinTokens, cMasterPrefs.Instance.InstantKarmaCount });
     }
@@ -52,6 +52,7 @@ public class ShopTests : GameTest
     public void APaidCoinsPurchaseIsGrantedAndSaved()
     {
         OpenShop();
+        cShop.sale = cShop.Sale.none;
         StoreStandIn.AnswerNextPurchasePaid();
         cShop.Buy300Coins();
         StoreStandIn.AnswerNextPurchasePaid();
@@ -62,8 +63,7 @@ public class ShopTests : GameTest
         Assert.Equal("700", cShop.refs.lblCoins.text);
         Assert.False(cHud.refs.waiter.activeSelf);
         Assert.Single(GameAnalytics.events, e => e.StartsWith("design:User:Paid"));
-        string cents = cShop.sale == cShop.Sale.d20 ? "399" : "499";
-        Assert.Equal(2, GameAnalytics.events.Count(e => e == "business:USD:" + cents + ":BankIAPSuccess:" + StoreStandIn.requests[0]));
+        Assert.Equal(2, GameAnalytics.events.Count(e => e == "business:USD:499:BankIAPSuccess:" + Id + "coins_d0_v300_v3"));
         Assert.Equal(2, GameObject.Find("AudioReferences").GetComponent<AudioSource>().played.Count(p => p.StartsWith("coinBuyComplete")));
         EncPlayerPrefs.Reload();
         Assert.Equal(700, cMasterPrefs.Instance.Coins);
@@ -121,20 +121,27 @@ public class ShopTests : GameTest
     }
 
     [Fact]
-    public void TheSaleModeChoosesTheDiscountedProduct()
+    public void EachSaleModeBuysAndShowsItsOwnPrices()
     {
-        Boot();
-        foreach (int weekendSale in new[] { 0, 1 })
+        OpenShop();
+        foreach (cShop.Sale mode in new[] { cShop.Sale.none, cShop.Sale.d20 })
         {
-            cSaleSettings.isWeekendSale = weekendSale;
-            cUI.SetUI(cUI.UI.shop);
+            cShop.sale = mode;
+            StoreStandIn.AnswerNextPurchasePaid();
             cShop.Buy300Coins();
-            bool sale = cEventsManager.IsEventSaleValid() || cUtils.IsWeekend && weekendSale == 1;
-            Assert.Equal(Id + (sale ? "coins_d20_v300_v3" : "coins_d0_v300_v3"), StoreStandIn.requests.Last());
-            Assert.Equal(sale ? 3.99f : 4.99f, cShop.currentItemPrice);
-            Assert.Equal(sale, cShop.refs.banner20.activeSelf);
-            Assert.Equal(sale ? "$3.99" : "$4.99", cShop.refs.coinCells[1].GetComponent<pShopTabRef>().lblPrice.text);
-            cUI.SetUI(cUI.UI.mainMenu);
+            StoreStandIn.AnswerNextPurchasePaid();
+            cShop.Buy50Coins();
         }
+        Assert.Equal(new[] { "499:BankIAPSuccess:" + Id + "coins_d0_v300_v3", "99:BankIAPSuccess:" + Id + "coins_d0_v50_v3",
+            "399:BankIAPSuccess:" + Id + "coins_d20_v300_v3", "99:BankIAPSuccess:" + Id + "coins_d0_v50_v3" },
+            GameAnalytics.events.Where(e => e.StartsWith("business:USD:")).Select(e => e.Substring(13)));
+
+        // The sale shows its price and tag only on a cell whose product has a sale version.
+        pShopTabRef fifty = cShop.refs.coinCells[0].GetComponent<pShopTabRef>();
+        pShopTabRef threeHundred = cShop.refs.coinCells[1].GetComponent<pShopTabRef>();
+        fifty.UpdateCell(0.2f, true);
+        threeHundred.UpdateCell(0.2f, true);
+        Assert.Equal(new[] { "$0.99", "$3.99" }, new[] { fifty.lblPrice.text, threeHundred.lblPrice.text });
+        Assert.Equal(new[] { false, true }, new[] { fifty.saleTag.activeSelf, threeHundred.saleTag.activeSelf });
     }
 }

@@ -89,11 +89,11 @@ public class TableTests : GameTest
         Boot();
         int max = cData.GetRegenMax();
         Prefs.Coins = max - 2;
-        EngineHost.RunSeconds(31.5f); // 30 after the first second, 0 at 31 s
+        RunSeconds(31.5f); // 30 after the first second, 0 at 31 s
         Assert.Equal(max - 1, Prefs.Coins);
         Assert.Equal("1", cHud.refs.lblCounter.text);
 
-        EngineHost.RunSeconds(62f); // a cycle is 31 s
+        RunSeconds(62f); // a cycle is 31 s
         Assert.Equal(max, Prefs.Coins);
         Assert.True(Replayed(cHud.refs.regenAnimMax));
     }
@@ -119,13 +119,13 @@ public class TableTests : GameTest
     {
         Boot();
         cBanker.CollectBonusCoin(0.5f);
+        Assert.Equal("+" + Prefs.GoldBars, cHud.refs.blastOutLabel.text); // 1, or 2 one time in ten
         cBanker.CollectPremiumCoin(0.5f);
         cBanker.CollectPotion(0.5f);
         cBanker.CollectSpinToken(0.5f);
         cBanker.CollectCoin25(0.5f);
         cBanker.CollectCoin(0.5f); // a blast-out is showing: not banked
-        Assert.InRange(Prefs.GoldBars, 1, 2);
-        Assert.Equal(10 + cData.GetDollarsForPremiumCoin(), Prefs.Dollars);
+        Assert.Equal(11, Prefs.Dollars);
         Assert.Equal("1", cHud.refs.lblPotions.text);
         Assert.Equal(1, Prefs.SpinTokens);
         Assert.Equal(125, Prefs.Coins);
@@ -134,16 +134,16 @@ public class TableTests : GameTest
         cBanker.CollectBlitzCoin(0.5f);
         cBanker.CollectJokerCoin(0.5f);
         cBanker.CollectCometCoin(0.5f);
-        Assert.Equal(1 + cData.GetCoinsForBlitzCoin() + cData.GetCoinIdsForJokerCoin().Count + 1, cSpawner.tableItems.Count);
+        Assert.Equal(1 + 5 + 2 + 1, cSpawner.tableItems.Count); // a prize, 5 blitz coins, 2 joker coins, a comet
         cBanker.CollectPortalCoin(0.5f);
-        Assert.Equal(Time.time + cData.GetTimeForPortalCoin(), cTable.portalEndStamp);
+        Assert.Equal(Time.time + 10, cTable.portalEndStamp);
         Assert.Equal(35, Prefs.XP); // 7 special coins, 5 XP each
 
         cBanker.CollectKarmaCoin(0.5f);
-        Assert.Equal(cData.GetKarmaForKarmaCoin(), cTableCurrentKarmas.GetKarmaFillForCurrentTable());
+        Assert.Equal(5f, cTableCurrentKarmas.GetKarmaFillForCurrentTable());
         cBanker.CollectSideKarma();
         cBanker.CollectSideKarma();
-        Assert.Equal(cData.GetKarmaForKarmaCoin() + 1, cTableCurrentKarmas.GetKarmaFillForCurrentTable());
+        Assert.Equal(6f, cTableCurrentKarmas.GetKarmaFillForCurrentTable());
         Assert.Equal(2, cAnalyticsInterface.coinsGuttered);
 
         cBanker.CollectPrize(3, 1, 0.5f);

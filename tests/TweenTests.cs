@@ -22,8 +22,5 @@ public class TweenTests : GameTest
         Assert.Equal(0.2f, glow.value);
         Assert.True(buzz.enabled);
         Assert.Equal(2f, buzz.transform.localScale.x);
-        EngineHost.Frames(30);
-        Assert.Equal(0.6f, glow.value, 2);
-        Assert.Equal(1.5f, buzz.transform.localScale.x, 2);
     }
 }

@@ -39,7 +39,7 @@ public class UpcomingPrizeTests : GameTest
         Assert.NotEqual(before, cNextBarPrize.GetNextPrize());
         Assert.False(upcoming.topNonQuestPrizeBuyBtn.GetComponent<Collider>().enabled);
 
-        EngineHost.RunSeconds(1.1f);
+        RunSeconds(1.1f);
         Assert.Equal(NextSprite(), upcoming.topNonQuestPrizeSprite.spriteName);
         Assert.True(upcoming.topNonQuestPrizeBuyBtn.GetComponent<Collider>().enabled);
         Assert.Equal(NextSprite(), cHud.refs.nextPrizeSprite.spriteName);
@@ -74,10 +74,10 @@ public class UpcomingPrizeTests : GameTest
         Assert.True(Logged("PlayArea:NextPrize:Buy"));
         Assert.True(upcoming.buyBtnGoldBarD.activeSelf);
 
-        upcoming.AnimateBox();
-        EngineHost.RunSeconds(0.7f);
+        // The prize slides for 0.3 s, then its tween calls AnimateBox, which hides the box 0.8 s later.
+        RunSeconds(1f);
         Assert.True(upcoming.prizeBox.activeSelf);
-        EngineHost.RunSeconds(0.2f);
+        RunSeconds(0.2f);
         Assert.False(upcoming.prizeBox.activeSelf);
         Assert.Equal(0, upcoming.prizeBox.transform.childCount);
         Assert.True(upcoming.topQuestPrizeWidParent.activeSelf);

@@ -1,5 +1,5 @@
 // Stand-in for NGUI: UITweener, the base of the tweens (TweenScale, TweenAlpha, TweenPosition).
-// Linear, played once; driven by Update like any MonoBehaviour.
+// Linear, played once; driven by Update like any MonoBehaviour; when it ends it sends callWhenFinished to eventReceiver.
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
@@ -30,7 +30,9 @@ public abstract class UITweener : MonoBehaviour
         bool finished = factor >= 1f;
         factor = Mathf.Clamp01(factor);
         OnUpdate(factor);
-        if (finished) enabled = false;
+        if (!finished) return;
+        enabled = false;
+        if (eventReceiver != null && !string.IsNullOrEmpty(callWhenFinished)) eventReceiver.SendMessage(callWhenFinished);
     }
 
     /// <summary>Applies the value for progress f (0..1).</summary>

@@ -70,11 +70,6 @@ namespace UnityEngine
             for (int i = 0; i < n; i++) Frame();
         }
 
-        public static void RunSeconds(float seconds)
-        {
-            Frames((int)Math.Ceiling(seconds / FrameTime - 1e-4));
-        }
-
         /// <summary>Sends OnApplicationPause(paused) to all active MonoBehaviours.</summary>
         public static void Pause(bool paused)
         {
@@ -91,24 +86,6 @@ namespace UnityEngine
             {
                 if (IsActiveAndEnabled(mb)) Send(mb, "OnApplicationQuit", null);
             }
-        }
-
-        /// <summary>Destroys every object (persistent too) and resets time, input, logs, analytics and the scene.</summary>
-        public static void Reset()
-        {
-            foreach (GameObject go in objects.ToArray())
-            {
-                if (go.transform.m_parent is null) Object.Destroy(go);
-            }
-            objects.Clear();
-            coroutines.Clear();
-            s_pendingLevel = null;
-            Time.Reset();
-            Input.mousePosition = Vector3.zero;
-            Debug.messages.Clear();
-            UnityEngine.Analytics.Analytics.events.Clear();
-            sceneName = "";
-            sceneIndex = -1;
         }
 
         internal static void QueueLoad(string name) { s_pendingLevel = name; }

@@ -146,7 +146,7 @@ namespace UnityEngine
             }
         }
 
-        // Destruction: OnDisable/OnDestroy for the whole hierarchy, then detach and unregister.
+        // Destruction: OnDisable for the whole hierarchy, then detach and unregister.
         internal static void DestroyImmediateInternal(GameObject go)
         {
             var all = new List<GameObject>();
@@ -156,10 +156,6 @@ namespace UnityEngine
                 foreach (Component c in o.components.ToArray())
                 {
                     if (c is MonoBehaviour mb) EngineHost.Deactivate(mb, true);
-                }
-                foreach (Component c in o.components.ToArray())
-                {
-                    if (c is MonoBehaviour mb && mb.awoken) EngineHost.Send(mb, "OnDestroy", null);
                 }
             }
             Transform parent = go.m_transform.m_parent;
@@ -181,11 +177,7 @@ namespace UnityEngine
 
         internal static void DestroyComponentInternal(Component c)
         {
-            if (c is MonoBehaviour mb)
-            {
-                EngineHost.Deactivate(mb, true);
-                if (mb.awoken) EngineHost.Send(mb, "OnDestroy", null);
-            }
+            if (c is MonoBehaviour mb) EngineHost.Deactivate(mb, true);
             c.m_gameObject.components.Remove(c);
             c.destroyed = true;
         }

@@ -18,14 +18,5 @@ namespace UnityEngine
             s_unscaledTime += dt;
             frameCount++;
         }
-
-        internal static void Reset()
-        {
-            s_time = 0;
-            s_unscaledTime = 0;
-            deltaTime = 0f;
-            timeScale = 1f;
-            frameCount = 0;
-        }
     }
 }
