@@ -7,8 +7,7 @@ using UnityEngine;
 
 /// <summary>
 /// The master prefs: one key/value store kept in memory and written to "master.dat" in
-/// Application.persistentDataPath. The file is Base64 of UTF-8 "key\tvalue" lines; tabs, line
-/// breaks and backslashes inside keys and values are escaped as \t, \n, \r and \\.
+/// Application.persistentDataPath. The file is Base64 of UTF-8 "key\tvalue" lines.
 /// Changes stay in memory until WriteToDisk.
 /// </summary>
 public static class EncPlayerPrefs
@@ -17,7 +16,6 @@ public static class EncPlayerPrefs
 	private const string KEY_ENCRYPTED = "HavePrefsEncrypted";
 
 	private static Dictionary<string, string> prefs;
-	private static string prefsPath;
 
 	public static bool HavePrefsEncrypted
 	{
@@ -31,24 +29,13 @@ public static class EncPlayerPrefs
 		StringBuilder sb = new StringBuilder();
 		foreach (KeyValuePair<string, string> kv in data)
 		{
-			sb.Append(Escape(kv.Key)).Append('\t').Append(Escape(kv.Value)).Append('\n');
+			sb.Append(kv.Key).Append('\t').Append(kv.Value).Append('\n');
 		}
 		string encoded = Convert.ToBase64String(Encoding.UTF8.GetBytes(sb.ToString()));
 
 		string path = GetFilePath();
 		Directory.CreateDirectory(Path.GetDirectoryName(path));
-		// Written beside the file first, so a failed write never leaves half a save.
-		string tempPath = path + ".tmp";
-		File.WriteAllText(tempPath, encoded);
-		File.Move(tempPath, path, true);
-	}
-
-	/// <summary>
-	/// Drops the memory copy; the next access reads the file again, as a new launch would.
-	/// </summary>
-	public static void Reload()
-	{
-		prefs = null;
+		File.WriteAllText(path, encoded);
 	}
 
 	public static int GetInt(string key, int defaultValue = 0)
@@ -105,12 +92,9 @@ public static class EncPlayerPrefs
 
 	private static Dictionary<string, string> GetPrefs()
 	{
-		// Also reloads when persistentDataPath was pointed elsewhere.
-		string path = GetFilePath();
-		if (prefs == null || prefsPath != path)
+		if (prefs == null)
 		{
-			prefs = LoadFromDisk(path);
-			prefsPath = path;
+			prefs = LoadFromDisk(GetFilePath());
 		}
 		return prefs;
 	}
@@ -123,54 +107,14 @@ public static class EncPlayerPrefs
 			return data;
 		}
 
-		string text;
-		try
-		{
-			text = Encoding.UTF8.GetString(Convert.FromBase64String(File.ReadAllText(path).Trim()));
-		}
-		catch (FormatException)
-		{
-			Debug.Log("EncPlayerPrefs: " + path + " is not a valid save, starting empty");
-			return data;
-		}
+		string text = Encoding.UTF8.GetString(Convert.FromBase64String(File.ReadAllText(path).Trim()));
 
 		foreach (string line in text.Split('\n'))
 		{
 			int tab = line.IndexOf('\t');
 			if (tab < 0) continue;
-			data[Unescape(line.Substring(0, tab))] = Unescape(line.Substring(tab + 1));
+			data[line.Substring(0, tab)] = line.Substring(tab + 1);
 		}
 		return data;
-	}
-
-	private static string Escape(string s)
-	{
-		return s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n").Replace("\r", "\\r");
-	}
-
-	private static string Unescape(string s)
-	{
-		if (s.IndexOf('\\') < 0) return s;
-		StringBuilder sb = new StringBuilder(s.Length);
-		for (int i = 0; i < s.Length; i++)
-		{
-			char c = s[i];
-			if (c == '\\' && i + 1 < s.Length)
-			{
-				i++;
-				switch (s[i])
-				{
-					case 't': sb.Append('\t'); break;
-					case 'n': sb.Append('\n'); break;
-					case 'r': sb.Append('\r'); break;
-					default: sb.Append(s[i]); break;
-				}
-			}
-			else
-			{
-				sb.Append(c);
-			}
-		}
-		return sb.ToString();
 	}
 }

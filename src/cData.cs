@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -17,7 +16,7 @@ public static class cData
 
 	public static int SubCoins(int n)
 	{
-		cMasterPrefs.Instance.Coins = Math.Max(0, cMasterPrefs.Instance.Coins - n);
+		cMasterPrefs.Instance.Coins -= n;
 		return cMasterPrefs.Instance.Coins;
 	}
 
@@ -53,12 +52,7 @@ public static class cData
 
 	public static float GetPrizeDropperFill()
 	{
-		int rate = CurrentLevelData().PrizeDropRate;
-		if (rate <= 0)
-		{
-			return 0f;
-		}
-		return Mathf.Clamp01((float)cMasterPrefs.Instance.PrizeDropperCoins / rate);
+		return Mathf.Clamp01((float)cMasterPrefs.Instance.PrizeDropperCoins / CurrentLevelData().PrizeDropRate);
 	}
 
 	#endregion
@@ -93,10 +87,6 @@ public static class cData
 
 		int from = gEconomy.levels[level].exp;
 		int to = gEconomy.levels[level + 1].exp;
-		if (to <= from)
-		{
-			return 1f;
-		}
 		return Mathf.Clamp01((float)(cMasterPrefs.Instance.XP - from) / (to - from));
 	}
 
@@ -133,8 +123,7 @@ public static class cData
 	public static float GetKarmaPowerDuration(int karmaType)
 	{
 		mUpgradeKarma[] rows = gEconomy.karmas[karmaType - 1];
-		int level = ClampLevel(cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, karmaType), rows.Length);
-		return rows[level].value1;
+		return rows[cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, karmaType)].value1;
 	}
 
 	#endregion
@@ -169,8 +158,7 @@ public static class cData
 	public static int GetRegenMax()
 	{
 		mUpgradeSpecial[] rows = gEconomy.specials[1];
-		int level = ClampLevel(cUpgradesData.GetUpgradeLevel(UpgradeType.Special, 2), rows.Length);
-		return CurrentLevelData().coinRegenLimit + (int)rows[level].value1;
+		return CurrentLevelData().coinRegenLimit + (int)rows[cUpgradesData.GetUpgradeLevel(UpgradeType.Special, 2)].value1;
 	}
 
 	public static void DecLimiter()
@@ -179,7 +167,7 @@ public static class cData
 		{
 			return;
 		}
-		gSimulation.limiterCount = Math.Max(0, gSimulation.limiterCount - 1);
+		gSimulation.limiterCount = Mathf.Max(0, gSimulation.limiterCount - 1);
 		gSimulation.limiterLastUpdateStamp = Time.time;
 	}
 
@@ -254,8 +242,7 @@ public static class cData
 	public static List<int> GetPrizeIdsForPrizeCoin()
 	{
 		int count = (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 8) >= 5) ? 2 : 1;
-		int table = Mathf.Clamp(cMasterPrefs.Instance.TableId, 0, gEconomy.prizesPerTable.Length - 1);
-		int prizes = gEconomy.prizesPerTable[table];
+		int prizes = gEconomy.prizesPerTable[cMasterPrefs.Instance.TableId];
 
 		List<int> ids = new List<int>();
 		for (int i = 0; i < count; i++)
@@ -296,23 +283,20 @@ public static class cData
 	#region Upgrades
 
 	/// <summary>
-	/// The prizes needed to research an upgrade from the given level (clamped to the data rows).
+	/// The prizes needed to research an upgrade from the given level.
 	/// </summary>
 	public static mRecipe GetRecipeForUpgrade(UpgradeType type, int id, int level)
 	{
 		switch (type)
 		{
 			case UpgradeType.Chip:
-				mUpgradeChip[] chipRows = gEconomy.chips[id - 1];
-				mUpgradeChip c = chipRows[ClampLevel(level, chipRows.Length)];
+				mUpgradeChip c = gEconomy.chips[id - 1][level];
 				return Recipe(c.prize1, c.prize2, c.prize3, c.prize1Count, c.prize2Count, c.prize3Count);
 			case UpgradeType.Karma:
-				mUpgradeKarma[] karmaRows = gEconomy.karmas[id - 1];
-				mUpgradeKarma k = karmaRows[ClampLevel(level, karmaRows.Length)];
+				mUpgradeKarma k = gEconomy.karmas[id - 1][level];
 				return Recipe(k.prize1, k.prize2, k.prize3, k.prize1Count, k.prize2Count, k.prize3Count);
 			default:
-				mUpgradeSpecial[] specialRows = gEconomy.specials[id - 1];
-				mUpgradeSpecial s = specialRows[ClampLevel(level, specialRows.Length)];
+				mUpgradeSpecial s = gEconomy.specials[id - 1][level];
 				return Recipe(s.prize1, s.prize2, s.prize3, s.prize1Count, s.prize2Count, s.prize3Count);
 		}
 	}
@@ -336,18 +320,12 @@ public static class cData
 	// The chip row for the player's current level of that chip.
 	private static mUpgradeChip GetChip(int id)
 	{
-		mUpgradeChip[] rows = gEconomy.chips[id - 1];
-		return rows[ClampLevel(cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, id), rows.Length)];
+		return gEconomy.chips[id - 1][cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, id)];
 	}
 
 	private static mLevel CurrentLevelData()
 	{
-		return gEconomy.levels[ClampLevel(cMasterPrefs.Instance.Level, gEconomy.levels.Length)];
-	}
-
-	private static int ClampLevel(int level, int rowCount)
-	{
-		return Mathf.Clamp(level, 0, rowCount - 1);
+		return gEconomy.levels[cMasterPrefs.Instance.Level];
 	}
 
 	#endregion

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// The Facebook login state; Facebook sign-in is not part of this build.
 /// </summary>
@@ -7,6 +5,5 @@ public static class cFBStateManager
 {
 	public static void Initialize()
 	{
-		Debug.Log("Facebook: logged out");
 	}
 }

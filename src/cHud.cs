@@ -113,7 +113,7 @@ public static class cHud
 	public static void UpdateQuestBtnCounter()
 	{
 		int card = cQuestData.GetCurrentCardInProgressId(cMasterPrefs.Instance.TableId);
-		refs.lblQuestCounter.text = Mathf.Max(0, cQuestData.GetUnlockedCellsCount(card)).ToString();
+		refs.lblQuestCounter.text = cQuestData.GetUnlockedCellsCount(card).ToString();
 	}
 
 	public static void DisableTapHere()

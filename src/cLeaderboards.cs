@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// Leaderboards and achievements of the game's sign-in service, which is not part of this build.
 /// </summary>
@@ -7,7 +5,6 @@ public static class cLeaderboards
 {
 	public static void Initialize()
 	{
-		Debug.Log("Leaderboards: not signed in");
 	}
 
 	public static void ValidateCometCoinAchievement()

@@ -29,10 +29,8 @@ public class cMasterPrefs
 		}
 	}
 
-	// Per table: the parsed prizes, the saved string they match and the prize count they were built for.
+	// Per table: the parsed prizes.
 	private readonly Dictionary<int, Dictionary<int, mPrizeSet>> prizeCache = new Dictionary<int, Dictionary<int, mPrizeSet>>();
-	private readonly Dictionary<int, string> prizeCacheSource = new Dictionary<int, string>();
-	private readonly Dictionary<int, int> prizeCacheCount = new Dictionary<int, int>();
 
 	private cMasterPrefs()
 	{
@@ -72,19 +70,15 @@ public class cMasterPrefs
 	/// </summary>
 	public Dictionary<int, mPrizeSet> GetTablePrizes(int table)
 	{
-		string raw = EncPlayerPrefs.GetString(PrizesKey(table), string.Empty);
-		int count = PrizeCountForTable(table);
-
 		Dictionary<int, mPrizeSet> cached;
-		if (prizeCache.TryGetValue(table, out cached) && prizeCacheSource[table] == raw && prizeCacheCount[table] == count)
+		if (prizeCache.TryGetValue(table, out cached))
 		{
 			return cached;
 		}
 
-		Dictionary<int, mPrizeSet> prizes = ParsePrizes(raw, count);
+		string raw = EncPlayerPrefs.GetString(PrizesKey(table), string.Empty);
+		Dictionary<int, mPrizeSet> prizes = ParsePrizes(raw, cNextBarPrize.PrizeCount(table));
 		prizeCache[table] = prizes;
-		prizeCacheSource[table] = raw;
-		prizeCacheCount[table] = count;
 		return prizes;
 	}
 
@@ -95,24 +89,15 @@ public class cMasterPrefs
 		foreach (KeyValuePair<int, mPrizeSet> kv in prizes)
 		{
 			if (sb.Length > 0) sb.Append(';');
-			mPrizeSet p = kv.Value ?? new mPrizeSet();
+			mPrizeSet p = kv.Value;
 			sb.Append(kv.Key).Append(':').Append(p.yellowCount).Append(',').Append(p.blueCount).Append(',').Append(p.redCount);
 		}
-		string raw = sb.ToString();
-		EncPlayerPrefs.SetString(PrizesKey(table), raw);
-		prizeCacheSource[table] = raw;
+		EncPlayerPrefs.SetString(PrizesKey(table), sb.ToString());
 	}
 
 	private static string PrizesKey(int table)
 	{
 		return "Prizes_" + table;
-	}
-
-	private static int PrizeCountForTable(int table)
-	{
-		int[] perTable = gEconomy.prizesPerTable;
-		if (perTable == null || table < 0 || table >= perTable.Length) return 0;
-		return perTable[table];
 	}
 
 	private static Dictionary<int, mPrizeSet> ParsePrizes(string raw, int count)
@@ -192,7 +177,7 @@ public class cMasterPrefs
 
 				Dictionary<int, mPrizeSet> prizes = GetTablePrizes(table);
 				mPrizeSet p;
-				if (!prizes.TryGetValue(prizeId, out p) || p == null)
+				if (!prizes.TryGetValue(prizeId, out p))
 				{
 					p = new mPrizeSet();
 					prizes[prizeId] = p;

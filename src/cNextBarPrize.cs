@@ -33,7 +33,7 @@ public static class cNextBarPrize
 	}
 
 	/// <summary>
-	/// A new random prize (id and colour), different from the current one when possible.
+	/// A new random prize (id and colour), different from the current one.
 	/// </summary>
 	public static void ChangeNextToRandomOnBuy()
 	{
@@ -41,11 +41,6 @@ public static class cNextBarPrize
 		mNextPrize current = GetNextPrize();
 		int combos = PrizeCount(table) * 3;
 		int currentIndex = (current.prizeId - 1) * 3 + current.prizeColor;
-		if (combos < 2 || currentIndex < 0 || currentIndex >= combos)
-		{
-			SetNext(table, RandomPrize(table));
-			return;
-		}
 
 		// Uniform over every (prize, colour) except the current one.
 		int index = UnityEngine.Random.Range(0, combos - 1);
@@ -73,7 +68,7 @@ public static class cNextBarPrize
 		return p;
 	}
 
-	private static int PrizeCount(int table)
+	public static int PrizeCount(int table)
 	{
 		int[] perTable = gEconomy.prizesPerTable;
 		if (perTable == null || table < 0 || table >= perTable.Length) return 0;

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// The device's local notifications. The game keeps none pending while it runs.
 /// </summary>
@@ -7,6 +5,5 @@ public static class cNotifications
 {
 	public static void ProcessNotifications()
 	{
-		Debug.Log("Notifications: none pending");
 	}
 }

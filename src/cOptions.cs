@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// The options: music and effects switches, kept in the master prefs.
 /// </summary>
@@ -7,6 +5,5 @@ public static class cOptions
 {
 	public static void Initialize()
 	{
-		Debug.Log("Options: music " + cMasterPrefs.Instance.MusicSoundOn + ", effects " + cMasterPrefs.Instance.AfxSoundOn);
 	}
 }

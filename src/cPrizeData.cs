@@ -27,7 +27,7 @@ public static class cPrizeData
 	public static int GetCountForPrizeWithColor(int table, int prizeId, int color)
 	{
 		mPrizeSet p;
-		if (cMasterPrefs.Instance.GetTablePrizes(table).TryGetValue(prizeId, out p) && p != null)
+		if (cMasterPrefs.Instance.GetTablePrizes(table).TryGetValue(prizeId, out p))
 		{
 			return GetCount(p, color);
 		}
@@ -55,7 +55,7 @@ public static class cPrizeData
 	{
 		Dictionary<int, mPrizeSet> prizes = cMasterPrefs.Instance.GetTablePrizes(table);
 		mPrizeSet p;
-		if (!prizes.TryGetValue(prizeId, out p) || p == null)
+		if (!prizes.TryGetValue(prizeId, out p))
 		{
 			p = new mPrizeSet();
 			prizes[prizeId] = p;

@@ -24,6 +24,5 @@ public static class cQuestCard
 		{
 			cQuestData.RevealNextCell(cardId);
 		}
-		isCellPurchased = false;
 	}
 }

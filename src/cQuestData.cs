@@ -60,9 +60,7 @@ public static class cQuestData
 
 	private static int GetCardTable(int cardId)
 	{
-		int tables = gEconomy.prizesPerTable == null || gEconomy.prizesPerTable.Length == 0 ? 2 : gEconomy.prizesPerTable.Length;
-		int cardsPerTable = gEconomy.questCards.Length / tables;
-		if (cardsPerTable <= 0) return 0;
+		int cardsPerTable = gEconomy.questCards.Length / gEconomy.prizesPerTable.Length;
 		return (cardId - 1) / cardsPerTable;
 	}
 }

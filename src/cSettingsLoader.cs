@@ -23,12 +23,6 @@ public static class cSettingsLoader
 	public static void LoadEconomy(TextAsset economyData)
 	{
 		Dictionary<string, object> json = cUtils.GetResponseDict(economyData.text);
-		if (json == null)
-		{
-			Debug.Log("cSettingsLoader: economy data is not a JSON object");
-			return;
-		}
-
 		gEconomy.generalSettings = ParseGeneralSettings((Dictionary<string, object>)json["general_settings"]);
 		gEconomy.researchSpeedups = ParseRows(json["research_speedups"], ParseSpeedup);
 		gEconomy.levels = ParseRows(json["levels"], ParseLevel);

@@ -55,7 +55,7 @@ public static class cTable
 	public static bool isSpiritCallActive() { return IsPowerOn(10); }
 
 	/// <summary>
-	/// While the portal is open, coins falling off the sides are banked.
+	/// Records in portalEndStamp when the portal closes: the given seconds from now.
 	/// </summary>
 	public static void ActivatePortal(int seconds)
 	{

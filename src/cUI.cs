@@ -35,7 +35,6 @@ public static class cUI
 		NGUITools.SetActive(GetKit(activeId), false);
 
 		activeId = ui;
-		openingUI = true;
 		GameObject kit = GetKit(ui);
 		NGUITools.SetActive(kit, true);
 		if (ui == UI.shop)
@@ -50,7 +49,6 @@ public static class cUI
 		{
 			cHud.OnOpen();
 		}
-		openingUI = false;
 	}
 
 	static GameObject GetKit(UI ui)

@@ -22,14 +22,7 @@ public static class cUpgradesData
 			long time;
 			if (long.TryParse(parts[2], NumberStyles.Integer, CultureInfo.InvariantCulture, out time))
 			{
-				try
-				{
-					upgrade.researchStartTime = DateTime.FromBinary(time);
-				}
-				catch (ArgumentException)
-				{
-					upgrade.researchStartTime = default(DateTime);
-				}
+				upgrade.researchStartTime = DateTime.FromBinary(time);
 			}
 		}
 		return upgrade;

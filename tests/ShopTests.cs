@@ -65,7 +65,8 @@ public class ShopTests : GameTest
         string cents = cShop.sale == cShop.Sale.d20 ? "399" : "499";
         Assert.Equal(2, GameAnalytics.events.Count(e => e == "business:USD:" + cents + ":BankIAPSuccess:" + StoreStandIn.requests[0]));
         Assert.Equal(2, GameObject.Find("AudioReferences").GetComponent<AudioSource>().played.Count(p => p.StartsWith("coinBuyComplete")));
-        EncPlayerPrefs.Reload();
+        NewProcess();
+        Application.persistentDataPath = save;
         Assert.Equal(700, cMasterPrefs.Instance.Coins);
         Assert.True(cMasterPrefs.Instance.PaidUserEventSent);
     }
