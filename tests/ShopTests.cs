@@ -65,7 +65,8 @@ public class ShopTests : GameTest
         Assert.Single(GameAnalytics.events, e => e.StartsWith("design:User:Paid"));
         Assert.Equal(2, GameAnalytics.events.Count(e => e == "business:USD:499:BankIAPSuccess:" + Id + "coins_d0_v300_v3"));
         Assert.Equal(2, GameObject.Find("AudioReferences").GetComponent<AudioSource>().played.Count(p => p.StartsWith("coinBuyComplete")));
-        EncPlayerPrefs.Reload();
+        NewProcess();
+        Application.persistentDataPath = save;
         Assert.Equal(700, cMasterPrefs.Instance.Coins);
         Assert.True(cMasterPrefs.Instance.PaidUserEventSent);
     }
