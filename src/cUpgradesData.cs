@@ -39,12 +39,12 @@ public static class cUpgradesData
 	}
 
 	/// <summary>
-	/// Finishes a level: level + 1 (at most 10) and the slot goes back to Inactive.
+	/// Finishes a level: level + 1 and the slot goes back to Inactive.
 	/// </summary>
 	public static void IncrementUpgradeLevel(UpgradeType type, int id)
 	{
 		mUpgradeState upgrade = GetUpgrade(type, id);
-		upgrade.upgradelevel = Math.Min(MAX_LEVEL, upgrade.upgradelevel + 1);
+		upgrade.upgradelevel++;
 		upgrade.slotState = (int)LabSlotState.Inactive;
 		Save(type, id, upgrade);
 	}
