@@ -11,6 +11,9 @@ public static class gConstants
 		InAppNullExceptionError
 	}
 
+	const string LIVE_URL = "https://api-host.example";
+	const string STAGING_URL = "https://staging-api-host.example";
+
 	static int buildEnvironmentId = (int)BuildEnvironment.Live;
 
 	public static int BUILD_ENVIRONMENT_ID
@@ -19,15 +22,20 @@ public static class gConstants
 		set
 		{
 			buildEnvironmentId = value;
-			SetBaseUrl(value == (int)BuildEnvironment.Staging ? "https://staging-api-host.example" : "https://api-host.example");
+			SetBaseUrl(value == (int)BuildEnvironment.Staging ? STAGING_URL : LIVE_URL);
 		}
 	}
 
-	public static string BASE_URL = "https://api-host.example";
-	public static string SERVER_URL_USER = BASE_URL + "/us/";
-	public static string SERVER_URL_IAP = BASE_URL + "/iap/ins_iap";
-	public static string SERVER_URL_IAP_SUBMISSION = BASE_URL + "/iap/credit_transaction";
-	public static string SEND_DEVICE_TOKEN_URL = BASE_URL + "/notificationsetting/save_device_token";
+	public static string BASE_URL;
+	public static string SERVER_URL_USER;
+	public static string SERVER_URL_IAP;
+	public static string SERVER_URL_IAP_SUBMISSION;
+	public static string SEND_DEVICE_TOKEN_URL;
+
+	static gConstants()
+	{
+		SetBaseUrl(LIVE_URL);
+	}
 
 	static void SetBaseUrl(string url)
 	{
