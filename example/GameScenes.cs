@@ -151,6 +151,7 @@ public static class GameScenes
         upcoming.topNonQuestPrizeBuyBtn.AddComponent<BoxCollider>();
         upcoming.buyBtnGoldBarE.AddComponent<BoxCollider>();
         TweenPosition slide = upcoming.prize.AddComponent<TweenPosition>();
+        slide.enabled = false;
         slide.eventReceiver = dialog;
         slide.callWhenFinished = "AnimateBox";
         upcoming.nextQuestPrizeBottom.AddComponent<UISprite>();

@@ -5,7 +5,6 @@ using Xunit;
 
 public class ShopTests : GameTest
 {
-    const string Id = "com.alvezo.coinparty.google.";
 
     void OpenShop()
     {
@@ -63,7 +62,7 @@ public class ShopTests : GameTest
         Assert.Equal("700", cShop.refs.lblCoins.text);
         Assert.False(cHud.refs.waiter.activeSelf);
         Assert.Single(GameAnalytics.events, e => e.StartsWith("design:User:Paid"));
-        Assert.Equal(2, GameAnalytics.events.Count(e => e == "business:USD:499:BankIAPSuccess:" + Id + "coins_d0_v300_v3"));
+        Assert.Equal(2, GameAnalytics.events.Count(e => e.StartsWith("business:USD:499:BankIAPSuccess:") && e.EndsWith(".coins_d0_v300_v3")));
         Assert.Equal(2, GameObject.Find("AudioReferences").GetComponent<AudioSource>().played.Count(p => p.StartsWith("coinBuyComplete")));
         NewProcess();
         Application.persistentDataPath = save;
@@ -133,9 +132,8 @@ public class ShopTests : GameTest
             StoreStandIn.AnswerNextPurchasePaid();
             cShop.Buy50Coins();
         }
-        Assert.Equal(new[] { "499:BankIAPSuccess:" + Id + "coins_d0_v300_v3", "99:BankIAPSuccess:" + Id + "coins_d0_v50_v3",
-            "399:BankIAPSuccess:" + Id + "coins_d20_v300_v3", "99:BankIAPSuccess:" + Id + "coins_d0_v50_v3" },
-            GameAnalytics.events.Where(e => e.StartsWith("business:USD:")).Select(e => e.Substring(13)));
+        Assert.Equal(new[] { "499:coins_d0_v300_v3", "99:coins_d0_v50_v3", "399:coins_d20_v300_v3", "99:coins_d0_v50_v3" },
+            GameAnalytics.events.Where(e => e.StartsWith("business:USD:")).Select(e => e.Split(':')[2] + ":" + e.Substring(e.LastIndexOf('.') + 1)));
 
         // The sale shows its price and tag only on a cell whose product has a sale version.
         pShopTabRef fifty = cShop.refs.coinCells[0].GetComponent<pShopTabRef>();

@@ -56,6 +56,11 @@ public class UpcomingPrizeTests : GameTest
         cuUpcomingPrize upcoming = Open();
         mNextPrize before = cNextBarPrize.GetNextPrize();
 
+        // The prize box waits for a buy: nothing animates it while the dialog is only open.
+        RunSeconds(2f);
+        Assert.True(upcoming.prizeBox.activeSelf);
+        Assert.Equal(1, upcoming.prizeBox.transform.childCount);
+
         Host.Send("change_prize_dlg_group", "ChangeGoldBarsClicked");
 
         Assert.True(upcoming.notEnoughCurrencyDlg.gameObject.activeSelf);
