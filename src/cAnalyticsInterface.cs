@@ -124,7 +124,7 @@ public static class cAnalyticsInterface {
 	}
 
 	public static void QuestCellPurchaseTry(int cellId) {
-		cAnalytics.LogGADesignEvent("QQuest:Cell:Purchase:Try", cellId.ToString(), cMasterPrefs.Instance.Level);
+		cAnalytics.LogGADesignEvent("Quest:Cell:Purchase:Try", cellId.ToString(), cMasterPrefs.Instance.Level);
 	}
 
 	public static void PUUpgrade(string chipId, int chipLevel) {

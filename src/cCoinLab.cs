@@ -368,7 +368,7 @@ public static class cCoinLab
                 barColor = new Color(255.0f, 100.0f, 0.0f);
                 return;
             case (int)TableType.JUNGLE:
-                barColor = new Color(160.0f, 0.0f, 255.0f);
+                barColor = new Color(160.0f / 255.0f, 0.0f, 1.0f);
                 barCoverSprite = "j.upgrading_bar";
                 break;
         }
