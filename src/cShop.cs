@@ -188,16 +188,16 @@ public static class cShop
 		{
 			return;
 		}
-		int num = (int)cShop.shopCameraSnap;
-		if (num < 0 || num >= cShop.refs.tabTitles.Length)
+		int tabIndex = (int)cShop.shopCameraSnap;
+		if (tabIndex < 0 || tabIndex >= cShop.refs.tabTitles.Length)
 		{
 			return;
 		}
 		Vector3 position = cShop.refs.dragComp.gameObject.transform.position;
-		float num2 = (cShop.sale != cShop.Sale.none) ? -0.51f : -0.6f;
-		float y = cShop.refs.tabTitles[num].transform.position.y + num2;
-		Vector3 value = new Vector3(position.x, y, position.z);
-		SpringPosition springPosition = SpringPosition.Begin(cShop.refs.dragComp.gameObject, value, 2f);
+		float tabOffsetY = (cShop.sale != cShop.Sale.none) ? -0.51f : -0.6f;
+		float y = cShop.refs.tabTitles[tabIndex].transform.position.y + tabOffsetY;
+		Vector3 target = new Vector3(position.x, y, position.z);
+		SpringPosition springPosition = SpringPosition.Begin(cShop.refs.dragComp.gameObject, target, 2f);
 		springPosition.ignoreTimeScale = true;
 		springPosition.worldSpace = true;
 		cShop.shopCameraSnap = ShopCameraSnapTabs.none;
@@ -207,7 +207,7 @@ public static class cShop
 	{
 		switch (cMasterPrefs.Instance.TableId)
 		{
-		case 1:
+		case (int)TableType.JUNGLE:
 			cShop.refs.jungleHeaderFooterParent.SetActive(true);
 			cShop.refs.oceanHeaderFooterParent.SetActive(false);
 			break;
@@ -216,25 +216,23 @@ public static class cShop
 
 	private static void UpdateTabTitlesTextures()
 	{
-		string text = string.Empty;
-		string spriteName = string.Empty;
+		string tabTitleSprite = string.Empty;
+		string backButtonSprite = string.Empty;
 		switch (cMasterPrefs.Instance.TableId)
 		{
-		case 0:
+		case (int)TableType.OCEAN:
 			return;
-		case 1:
-			text = "j_main_title_all_four_tabs_bg";
-			spriteName = "back_button_jungle";
+		case (int)TableType.JUNGLE:
+			tabTitleSprite = "j_main_title_all_four_tabs_bg";
+			backButtonSprite = "back_button_jungle";
 			break;
 		}
-		GameObject[] tabTitles = cShop.refs.tabTitles;
-		for (int i = 0; i < tabTitles.Length; i++)
+		foreach (GameObject tabTitle in cShop.refs.tabTitles)
 		{
-			GameObject gameObject = tabTitles[i];
-			gameObject.GetComponentInChildren<UISprite>().spriteName = text;
-			gameObject.GetComponentInChildren<UILabel>().color = new Color(0.21960784f, 0.11764706f, 0.007843138f);
+			tabTitle.GetComponentInChildren<UISprite>().spriteName = tabTitleSprite;
+			tabTitle.GetComponentInChildren<UILabel>().color = new Color(0.21960784f, 0.11764706f, 0.007843138f);
 		}
-		cShop.refs.backBtn.GetComponentsInChildren<UISprite>()[0].spriteName = spriteName;
+		cShop.refs.backBtn.GetComponentsInChildren<UISprite>()[0].spriteName = backButtonSprite;
 	}
 
 	public static void SetBundleData()
@@ -310,7 +308,7 @@ public static class cShop
 	public static void PurchaseFailed(MSShopTranResult result)
 	{
 		cAnalyticsInterface.BankIAPFailed(cShop.currentPid);
-		if (result.errorCode == 3)
+		if (result.errorCode == MSShopTranResult.ERROR_GOOGLE_BILLING)
 		{
 			cHudDialogs.ShowGoogleLoginError();
 		}
@@ -328,14 +326,9 @@ public static class cShop
 
 	public static void PurchaseComplete(MSShopTranResult result, string receipt, string signature)
 	{
-		bool flag = object.Equals(result, null);
-		if (flag)
+		if (object.Equals(result, null))
 		{
-			string invalidMessage = string.Empty;
-			if (flag)
-			{
-				invalidMessage = "MSShopTranResult object is null";
-			}
+			string invalidMessage = "MSShopTranResult object is null";
 			Singleton<cServerController>.Instance.SendBadData(gConstants.ErrorCodes.InAppNullExceptionError, invalidMessage);
 			return;
 		}
@@ -346,96 +339,96 @@ public static class cShop
 		}
 		string productId = result.productId;
 		cHudDialogs.DisableWaiter();
-		int price = 0;
+		int quantity = 0;
 		if (productId == "com.alvezo.coinparty.google.coins_d0_v50_v3" || productId == "com.alvezo.coinparty.google.coins_d20_v50_v3")
 		{
-			price = 50;
-			cShop.AddCoins(50, (int)Math.Ceiling(0.99000000953674316));
+			quantity = 50;
+			cShop.AddCoins(50, (int)Math.Ceiling(0.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.coins_d0_v300_v3" || productId == "com.alvezo.coinparty.google.coins_d20_v300_v3")
 		{
-			price = 300;
-			cShop.AddCoins(300, (int)Math.Ceiling(4.9899997711181641));
+			quantity = 300;
+			cShop.AddCoins(300, (int)Math.Ceiling(4.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.coins_d0_v650_v3" || productId == "com.alvezo.coinparty.google.coins_d20_v650_v3")
 		{
-			price = 650;
-			cShop.AddCoins(650, (int)Math.Ceiling(9.9899997711181641));
+			quantity = 650;
+			cShop.AddCoins(650, (int)Math.Ceiling(9.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.coins_d0_v1500_v3" || productId == "com.alvezo.coinparty.google.coins_d20_v1500_v3")
 		{
-			price = 1500;
-			cShop.AddCoins(1500, (int)Math.Ceiling(19.989999771118164));
+			quantity = 1500;
+			cShop.AddCoins(1500, (int)Math.Ceiling(19.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.coins_d0_v4000_v3" || productId == "com.alvezo.coinparty.google.coins_d20_v4000_v3")
 		{
-			price = 4000;
-			cShop.AddCoins(4000, (int)Math.Ceiling(49.990001678466797));
+			quantity = 4000;
+			cShop.AddCoins(4000, (int)Math.Ceiling(49.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.partybucks_d0_v200_v3" || productId == "com.alvezo.coinparty.google.partybucks_d20_v200_v3")
 		{
-			price = 200;
-			cShop.AddBucks(200, (int)Math.Ceiling(19.989999771118164));
+			quantity = 200;
+			cShop.AddBucks(200, (int)Math.Ceiling(19.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.partybucks_d0_v75_v3" || productId == "com.alvezo.coinparty.google.partybucks_d20_v75_v3")
 		{
-			price = 75;
-			cShop.AddBucks(75, (int)Math.Ceiling(9.9899997711181641));
+			quantity = 75;
+			cShop.AddBucks(75, (int)Math.Ceiling(9.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.partybucks_d0_v30_v3" || productId == "com.alvezo.coinparty.google.partybucks_d20_v30_v3")
 		{
-			price = 30;
-			cShop.AddBucks(30, (int)Math.Ceiling(4.9899997711181641));
+			quantity = 30;
+			cShop.AddBucks(30, (int)Math.Ceiling(4.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.partybucks_d0_v10_v3")
 		{
-			price = 10;
-			cShop.AddBucks(10, (int)Math.Ceiling(1.9900000095367432));
+			quantity = 10;
+			cShop.AddBucks(10, (int)Math.Ceiling(1.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.spintokens_d0_v100_v3" || productId == "com.alvezo.coinparty.google.spintokens_d20_v100_v3")
 		{
-			price = 100;
-			cShop.AddTokens(100, (int)Math.Ceiling(19.989999771118164));
+			quantity = 100;
+			cShop.AddTokens(100, (int)Math.Ceiling(19.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.spintokens_d0_v35_v3" || productId == "com.alvezo.coinparty.google.spintokens_d20_v35_v3")
 		{
-			price = 35;
-			cShop.AddTokens(35, (int)Math.Ceiling(9.9899997711181641));
+			quantity = 35;
+			cShop.AddTokens(35, (int)Math.Ceiling(9.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.spintokens_d0_v15_v3" || productId == "com.alvezo.coinparty.google.spintokens_d20_v15_v3")
 		{
-			price = 15;
-			cShop.AddTokens(15, (int)Math.Ceiling(4.9899997711181641));
+			quantity = 15;
+			cShop.AddTokens(15, (int)Math.Ceiling(4.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.potions_d0_v1_v3")
 		{
-			price = 1;
-			cShop.AddPotions(1, (int)Math.Ceiling(0.99000000953674316));
+			quantity = 1;
+			cShop.AddPotions(1, (int)Math.Ceiling(0.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.potions_d0_v4_v3")
 		{
-			price = 4;
-			cShop.AddPotions(4, (int)Math.Ceiling(1.9900000095367432));
+			quantity = 4;
+			cShop.AddPotions(4, (int)Math.Ceiling(1.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.potions_d0_v15_v3" || productId == "com.alvezo.coinparty.google.potions_d20_v15_v3")
 		{
-			price = 15;
-			cShop.AddPotions(15, (int)Math.Ceiling(4.9899997711181641));
+			quantity = 15;
+			cShop.AddPotions(15, (int)Math.Ceiling(4.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.gbars_d0_v200_v3" || productId == "com.alvezo.coinparty.google.gbars_d20_v200_v3")
 		{
-			price = 200;
-			cShop.AddGoldBars(price, (int)Math.Ceiling(4.9899997711181641));
+			quantity = 200;
+			cShop.AddGoldBars(quantity, (int)Math.Ceiling(4.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.gbars_d0_v500_v3" || productId == "com.alvezo.coinparty.google.gbars_d20_v500_v3")
 		{
-			price = 500;
-			cShop.AddGoldBars(price, (int)Math.Ceiling(9.9899997711181641));
+			quantity = 500;
+			cShop.AddGoldBars(quantity, (int)Math.Ceiling(9.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.gbars_d0_v1200_v3" || productId == "com.alvezo.coinparty.google.gbars_d20_v1200_v3")
 		{
-			price = 1200;
-			cShop.AddGoldBars(price, (int)Math.Ceiling(19.989999771118164));
+			quantity = 1200;
+			cShop.AddGoldBars(quantity, (int)Math.Ceiling(19.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.bronzekey_d0_v1_v3")
 		{
@@ -459,7 +452,7 @@ public static class cShop
 			cShop.PurchaseCompletSBundle();
 		}
 		EncPlayerPrefs.WriteToDisk();
-		cAnalyticsInterface.BankIAPSuccess(result.productId, cShop.currentItemPrice, price, receipt, signature);
+		cAnalyticsInterface.BankIAPSuccess(result.productId, cShop.currentItemPrice, quantity, receipt, signature);
 		cAudio.PlaySound(cAudio.Sound.coinBuyComplete);
 		cShop.RecalculateBundle();
 	}
@@ -479,8 +472,8 @@ public static class cShop
 			else if (cUI.activeId == cUI.UI.shop && cShop.refs != null && cShop.refs.iBundleItemImg2 != null)
 			{
 				string imgName = (i == 0) ? cShop.refs.iBundleItemImg2.spriteName : cShop.refs.iBundleItemImg3.spriteName;
-				mBundleItems.ItemType itemNamesFromUI = cShop.GetItemNamesFromUI(imgName);
-				cShop.AwardUserBundleItem(itemNamesFromUI, quantityFromUI);
+				mBundleItems.ItemType itemType = cShop.GetItemTypeFromUI(imgName);
+				cShop.AwardUserBundleItem(itemType, quantityFromUI);
 			}
 			else
 			{
@@ -495,7 +488,7 @@ public static class cShop
 		cShop.RefreshLabels();
 	}
 
-	private static mBundleItems.ItemType GetItemNamesFromUI(string imgName)
+	private static mBundleItems.ItemType GetItemTypeFromUI(string imgName)
 	{
 		mBundleItems.ItemType result = mBundleItems.ItemType.none;
 		if (imgName == "bottom_buck_icon")
@@ -677,12 +670,9 @@ public static class cShop
 
 	private static void UpdatePricesOfCellsGroup(GameObject[] cellsGroup, bool shouldShow)
 	{
-		GameObject[] array = cellsGroup;
-		for (int i = 0; i < array.Length; i++)
+		foreach (GameObject cell in cellsGroup)
 		{
-			GameObject gameObject = array[i];
-			float factor = 0.2f;
-			gameObject.GetComponent<pShopTabRef>().UpdateCell(factor, shouldShow);
+			cell.GetComponent<pShopTabRef>().UpdateCell(WEEKEND_SALE_FACTOR, shouldShow);
 		}
 	}
 
@@ -742,12 +732,12 @@ public static class cShop
 		cShop.refs.camera.GetComponent<Camera>().backgroundColor = new Color(0f, 0.24313726f, 0.22352941f);
 		cShop.refs.dragComp.enabled = true;
 		cShop.refs.scrollDetector.SetActive(true);
-		bool flag = cEventsManager.IsEventSaleValid();
-		if (!flag && cSaleSettings.isWeekendSale == 1 && cUtils.IsWeekend)
+		bool isSaleOn = cEventsManager.IsEventSaleValid();
+		if (!isSaleOn && cSaleSettings.isWeekendSale == 1 && cUtils.IsWeekend)
 		{
-			flag = true;
+			isSaleOn = true;
 		}
-		if (!flag)
+		if (!isSaleOn)
 		{
 			cShop.UpdatePrices(false);
 		}
@@ -771,11 +761,11 @@ public static class cShop
 
 	public static void AddCoins(int amount, int price)
 	{
-		int num = cData.AddCoins(amount);
+		int totalCoins = cData.AddCoins(amount);
 		cMasterPrefs.Instance.TotalIAPCount += price;
 		if (cUI.activeId == cUI.UI.mainMenu)
 		{
-			cHud.SetCoinText(num.ToString());
+			cHud.SetCoinText(totalCoins.ToString());
 		}
 		cShop.RefreshLabels();
 	}
@@ -1011,14 +1001,14 @@ public static class cShop
 	{
 		if (cShop.bundleItems != null && cShop.bundleItems.Length >= 2 && cShop.bundleItems[0] != null && cShop.bundleItems[1] != null)
 		{
-			mBundleItems[] array = new mBundleItems[2];
-			array[0] = new mBundleItems();
-			array[0].itemType = cShop.bundleItems[0].itemType;
-			array[0].value = cShop.bundleItems[0].value;
-			array[1] = new mBundleItems();
-			array[1].itemType = cShop.bundleItems[1].itemType;
-			array[1].value = cShop.bundleItems[1].value;
-			gSimulation.bundleItemsInBuyQueue = array;
+			mBundleItems[] itemsToBuy = new mBundleItems[2];
+			itemsToBuy[0] = new mBundleItems();
+			itemsToBuy[0].itemType = cShop.bundleItems[0].itemType;
+			itemsToBuy[0].value = cShop.bundleItems[0].value;
+			itemsToBuy[1] = new mBundleItems();
+			itemsToBuy[1].itemType = cShop.bundleItems[1].itemType;
+			itemsToBuy[1].value = cShop.bundleItems[1].value;
+			gSimulation.bundleItemsInBuyQueue = itemsToBuy;
 			cShop.Purchase("com.alvezo.coinparty.google.ibundle_v3", 4.99f);
 		}
 		else
@@ -1047,37 +1037,37 @@ public static class cShop
 
 	public static mBundleItems[] GetBundleType()
 	{
-		int num = -1;
-		int num2 = 0;
-		int[] array = new int[]
+		int lastPickedIndex = -1;
+		int pickedCount = 0;
+		int[] balances = new int[]
 		{
 			cMasterPrefs.Instance.InstantKarmaCount,
 			cMasterPrefs.Instance.Dollars,
 			cMasterPrefs.Instance.SpinTokens,
 			cMasterPrefs.Instance.GoldBars
 		};
-		mBundleItems.ItemType[] array2 = new mBundleItems.ItemType[]
+		mBundleItems.ItemType[] itemTypes = new mBundleItems.ItemType[]
 		{
 			mBundleItems.ItemType.potion,
 			mBundleItems.ItemType.bucks,
 			mBundleItems.ItemType.spinToken,
 			mBundleItems.ItemType.goldBars
 		};
-		mBundleItems[] array3 = new mBundleItems[2];
+		mBundleItems[] pickedItems = new mBundleItems[2];
 		for (int i = 0; i < 2; i++)
 		{
-			for (int j = 0; j < array.Length; j++)
+			for (int j = 0; j < balances.Length; j++)
 			{
-				if (array[j] <= cShop.itemsCheckValueLst[i, j] && num != j)
+				if (balances[j] <= cShop.itemsCheckValueLst[i, j] && lastPickedIndex != j)
 				{
-					num2++;
-					num = j;
-					array3[num2 - 1] = new mBundleItems();
-					array3[num2 - 1].itemType = array2[j];
-					array3[num2 - 1].value = cShop.itemsValueLst[j];
-					if (num2 == array3.Length)
+					pickedCount++;
+					lastPickedIndex = j;
+					pickedItems[pickedCount - 1] = new mBundleItems();
+					pickedItems[pickedCount - 1].itemType = itemTypes[j];
+					pickedItems[pickedCount - 1].value = cShop.itemsValueLst[j];
+					if (pickedCount == pickedItems.Length)
 					{
-						return array3;
+						return pickedItems;
 					}
 				}
 			}
