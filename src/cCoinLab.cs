@@ -610,12 +610,10 @@ public static class cCoinLab
 
     private static void SetCoinTab()
     {
-        int num = 0;
         // Every Chip cell is activated before HideOtherTabWidgets hides the other tabs.
         foreach (GameObject o in refs.coin_slot_set)
         {
             NGUITools.SetActive(o, true);
-            num += 1;
         }
 
         UpdateTabHeadings();
@@ -653,13 +651,13 @@ public static class cCoinLab
 
     private static void SetKarmaTab()
     {
-        int num = 0;
+        int slotIndex = 0;
         foreach (GameObject o in refs.karma_slot_set)
         {
             NGUITools.SetActive(o, true);
 
             // Handle locked cells
-            switch (num)
+            switch (slotIndex)
             {
                 case 4:
                     UpdateLockedCellUI(o, cQuestData.IsCardRevealed(4));
@@ -687,7 +685,7 @@ public static class cCoinLab
                     break;
             }
 
-            ++num;
+            ++slotIndex;
         }
 
         UpdateTabHeadings();

@@ -17,8 +17,7 @@ public static class cStats
 	/// </summary>
 	public const float cyclePeriod = 300f;
 	/// <summary>
-	/// The header records this constant, but CreateNewStatsFile sets Time.timeScale from its own
-	/// literal 15. The two must be changed together.
+	/// The simulation speed while stats are collected; the header records it.
 	/// </summary>
 	public const float timeScale = 15f;
 	public const int MaxCoinsToDrop = 1000;
@@ -148,7 +147,7 @@ public static class cStats
 		                 "S1, S2, S3, S4");
 		stats = new mStats();
 		// Speeds the simulation up 15 times; CloseStatsFile puts it back to 1.
-		Time.timeScale = 15f;
+		Time.timeScale = timeScale;
 		cycleStamp = Time.time;
 		startTime = Time.time;
 		stats.lastSessionStart = Time.time;

@@ -196,13 +196,12 @@ public class cuUpcomingPrize : MonoBehaviour
 		bool canBuy = cMasterPrefs.Instance.Dollars >= price;
 		if(canBuy)
 		{
-			cMasterPrefs.Instance.Dollars -= 3;
+			cMasterPrefs.Instance.Dollars -= price;
 			cNextBarPrize.ChangeNextToRandomOnBuy();
 			UpdateTopUIWidgets(true);
 		}
 		else
 		{
-			int remainingToBuy = price-cMasterPrefs.Instance.Dollars;
 			notEnoughCurrencyDlg.Show(cHudNotEnoughCurrencyDialog.DialogType.bucks);
 		}
 	}
@@ -222,8 +221,7 @@ public class cuUpcomingPrize : MonoBehaviour
                 // new prize straight away.
                 cNextBarPrize.ChangeNextToNeeded();
 				cHud.ShowNextPrizeOnFillBar2D();
-                int gb = cMasterPrefs.Instance.GoldBars;
-				cMasterPrefs.Instance.GoldBars = gb - price;
+				cMasterPrefs.Instance.GoldBars -= price;
 				NGUITools.SetActive(QuestIcon, false);
 				NGUITools.SetActive(Arrow, false);
 				NGUITools.SetActive(nextQuestPrizeBottom, false);
@@ -250,7 +248,6 @@ public class cuUpcomingPrize : MonoBehaviour
 		}
 		else
 		{
-			int remainingToBuy = price-cMasterPrefs.Instance.GoldBars;
 			notEnoughCurrencyDlg.Show(cHudNotEnoughCurrencyDialog.DialogType.goldBars);
 		}
 	}
@@ -298,7 +295,7 @@ public class cuUpcomingPrize : MonoBehaviour
 			Destroy(questBox);
 		}
 		
-		cUpcomingPrizeAnim anim = topNonQuestPrizeSprite.gameObject.GetComponent<cUpcomingPrizeAnim>() as cUpcomingPrizeAnim;
+		cUpcomingPrizeAnim anim = topNonQuestPrizeSprite.gameObject.GetComponent<cUpcomingPrizeAnim>();
 		if(anim != null){
 			anim.StopAnim();
 		}
