@@ -27,15 +27,15 @@ public static class cAnalytics
 	/// This overload puts the int in the numeric value field, not in the event id.
 	/// </summary>
 	public static void LogGADesignEvent(string evt, string param1, int param2) {
-		GameAnalyticsSDK.GameAnalytics.NewDesignEvent(evt + ":" + param1, (float)param2);
+		GameAnalyticsSDK.GameAnalytics.NewDesignEvent(evt + ":" + param1, param2);
 	}
 
 	public static void LogGADesignEvent(string evt, int param) {
-		GameAnalyticsSDK.GameAnalytics.NewDesignEvent(evt, (float)param);
+		GameAnalyticsSDK.GameAnalytics.NewDesignEvent(evt, param);
 	}
 
 	public static void LogGADesignEvent(string evt, string param1, string param2, int param3) {
-		GameAnalyticsSDK.GameAnalytics.NewDesignEvent(evt + ":" + param1 + ":" + param2, (float)param3);
+		GameAnalyticsSDK.GameAnalytics.NewDesignEvent(evt + ":" + param1 + ":" + param2, param3);
 	}
 
 	/// <summary>

@@ -128,23 +128,23 @@ public static class cAnalyticsInterface {
 	}
 
 	public static void PUUpgrade(string chipId, int chipLevel) {
-		cAnalytics.LogGADesignEvent("PU:Upgrade", chipId.ToString(), cMasterPrefs.Instance.Level);
+		cAnalytics.LogGADesignEvent("PU:Upgrade", chipId, cMasterPrefs.Instance.Level);
 	}
 
 	public static void BucksConsTry(string chipId, int price) {
-		cAnalytics.LogGADesignEvent("BucksCons:Try", chipId.ToString(), price);
+		cAnalytics.LogGADesignEvent("BucksCons:Try", chipId, price);
 	}
 
 	public static void BucksConsSuccess(string chipId, int price) {
-		cAnalytics.LogGADesignEvent("BucksCons:Success", chipId.ToString(), price);
+		cAnalytics.LogGADesignEvent("BucksCons:Success", chipId, price);
 	}
 
 	public static void BucksConsSpeedTry(string chipId, int price) {
-		cAnalytics.LogGADesignEvent("BucksCons:Speed:Try", chipId.ToString(), price);
+		cAnalytics.LogGADesignEvent("BucksCons:Speed:Try", chipId, price);
 	}
 
 	public static void BucksConsSpeedSuccess(string chipId, int price) {
-		cAnalytics.LogGADesignEvent("BucksCons:Speed:Success", chipId.ToString(), price);
+		cAnalytics.LogGADesignEvent("BucksCons:Speed:Success", chipId, price);
 	}
 
 	public static void PrizeSold(int prizeId) {
@@ -156,7 +156,7 @@ public static class cAnalyticsInterface {
 		// is sent.
 		string action = deltaAmount > 0 ? Soft_Currency_Earned : Soft_Currency_Consumed;
 		deltaAmount = Mathf.Abs(deltaAmount);
-		cAnalytics.LogGADesignEvent(action.ToString() + ":" + currenctyType.ToString(), deltaAmount);
+		cAnalytics.LogGADesignEvent(action + ":" + currenctyType.ToString(), deltaAmount);
 	}
 
 	public static void PlayAreaNextPrizeOpen() {
@@ -264,7 +264,7 @@ public static class cAnalyticsInterface {
 
 		evtParams.Add("Game_Level", level.ToString());
 		evtParams.Add("quest_Level", questLevel);
-		evtParams.Add("Device_Language", deviceLanguage.ToString()); 
+		evtParams.Add("Device_Language", deviceLanguage); 
 
 		cUnityAnalytics.Instance.SendCustomEvent("Game Open", evtParams);
 	}
