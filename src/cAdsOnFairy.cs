@@ -11,11 +11,11 @@ public static class cAdsOnFairy  {
 	{
 		int lowerBoundRange = 1;
 		int upperBoundRange= 6;
-		double currIAPUnix = cUtils.ConvertFromTimeToUnix(System.DateTime.Now);
+		double currentUnixTime = cUtils.ConvertFromTimeToUnix(System.DateTime.Now);
 		
 		// If a potion video reward came less than 2 days ago (172800 seconds), the upper bound
 		// drops to 5, which leaves potions out.
-		if(currIAPUnix - (double)cMasterPrefs.Instance.VideoForPotionTimeStamp < 2*24*60*60)
+		if(currentUnixTime - cMasterPrefs.Instance.VideoForPotionTimeStamp < 2*24*60*60)
 		{
 			upperBoundRange = 5;
 		}

@@ -134,8 +134,8 @@ public class cInput :  MonoBehaviour
     /// </summary>
     public static void StatsDrop(Vector3 dropPoint) {
 
-        Quaternion dropRotation2 = Quaternion.Euler(0, 22.5f, 0);
-        GameObject spawned = (GameObject)GameObject.Instantiate(cHud.inactiveReferences.coinSmall, dropPoint, dropRotation2);
+        Quaternion dropRotation = Quaternion.Euler(0, 22.5f, 0);
+        GameObject spawned = (GameObject)GameObject.Instantiate(cHud.inactiveReferences.coinSmall, dropPoint, dropRotation);
         spawned.GetComponent<Rigidbody>().velocity = new Vector3(0f, gSimulation.dropVelcotityY, 0f);
         cSpawner.RegisterSpawn(cHud.inactiveReferences.coinSmall, spawned);
 
