@@ -34,7 +34,7 @@ public static class cAppManager  {
 		
 		gSimulation.regenTimerLastUpdateStamp = Time.time;
 		
-		gSimulation.limiterCount = 5;
+		gSimulation.limiterCount = gSimulation.limiterMax;
 		gSimulation.limiterMode = ShotLimiterMode.UseShotLimiter;
 		
 		cLoadingView.Init();

@@ -343,77 +343,77 @@ public static class cShop
 		if (productId == "com.alvezo.coinparty.google.coins_d0_v50_v3" || productId == "com.alvezo.coinparty.google.coins_d20_v50_v3")
 		{
 			quantity = 50;
-			cShop.AddCoins(50, (int)Math.Ceiling(0.99f));
+			cShop.AddCoins(quantity, (int)Math.Ceiling(0.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.coins_d0_v300_v3" || productId == "com.alvezo.coinparty.google.coins_d20_v300_v3")
 		{
 			quantity = 300;
-			cShop.AddCoins(300, (int)Math.Ceiling(4.99f));
+			cShop.AddCoins(quantity, (int)Math.Ceiling(4.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.coins_d0_v650_v3" || productId == "com.alvezo.coinparty.google.coins_d20_v650_v3")
 		{
 			quantity = 650;
-			cShop.AddCoins(650, (int)Math.Ceiling(9.99f));
+			cShop.AddCoins(quantity, (int)Math.Ceiling(9.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.coins_d0_v1500_v3" || productId == "com.alvezo.coinparty.google.coins_d20_v1500_v3")
 		{
 			quantity = 1500;
-			cShop.AddCoins(1500, (int)Math.Ceiling(19.99f));
+			cShop.AddCoins(quantity, (int)Math.Ceiling(19.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.coins_d0_v4000_v3" || productId == "com.alvezo.coinparty.google.coins_d20_v4000_v3")
 		{
 			quantity = 4000;
-			cShop.AddCoins(4000, (int)Math.Ceiling(49.99f));
+			cShop.AddCoins(quantity, (int)Math.Ceiling(49.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.partybucks_d0_v200_v3" || productId == "com.alvezo.coinparty.google.partybucks_d20_v200_v3")
 		{
 			quantity = 200;
-			cShop.AddBucks(200, (int)Math.Ceiling(19.99f));
+			cShop.AddBucks(quantity, (int)Math.Ceiling(19.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.partybucks_d0_v75_v3" || productId == "com.alvezo.coinparty.google.partybucks_d20_v75_v3")
 		{
 			quantity = 75;
-			cShop.AddBucks(75, (int)Math.Ceiling(9.99f));
+			cShop.AddBucks(quantity, (int)Math.Ceiling(9.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.partybucks_d0_v30_v3" || productId == "com.alvezo.coinparty.google.partybucks_d20_v30_v3")
 		{
 			quantity = 30;
-			cShop.AddBucks(30, (int)Math.Ceiling(4.99f));
+			cShop.AddBucks(quantity, (int)Math.Ceiling(4.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.partybucks_d0_v10_v3")
 		{
 			quantity = 10;
-			cShop.AddBucks(10, (int)Math.Ceiling(1.99f));
+			cShop.AddBucks(quantity, (int)Math.Ceiling(1.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.spintokens_d0_v100_v3" || productId == "com.alvezo.coinparty.google.spintokens_d20_v100_v3")
 		{
 			quantity = 100;
-			cShop.AddTokens(100, (int)Math.Ceiling(19.99f));
+			cShop.AddTokens(quantity, (int)Math.Ceiling(19.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.spintokens_d0_v35_v3" || productId == "com.alvezo.coinparty.google.spintokens_d20_v35_v3")
 		{
 			quantity = 35;
-			cShop.AddTokens(35, (int)Math.Ceiling(9.99f));
+			cShop.AddTokens(quantity, (int)Math.Ceiling(9.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.spintokens_d0_v15_v3" || productId == "com.alvezo.coinparty.google.spintokens_d20_v15_v3")
 		{
 			quantity = 15;
-			cShop.AddTokens(15, (int)Math.Ceiling(4.99f));
+			cShop.AddTokens(quantity, (int)Math.Ceiling(4.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.potions_d0_v1_v3")
 		{
 			quantity = 1;
-			cShop.AddPotions(1, (int)Math.Ceiling(0.99f));
+			cShop.AddPotions(quantity, (int)Math.Ceiling(0.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.potions_d0_v4_v3")
 		{
 			quantity = 4;
-			cShop.AddPotions(4, (int)Math.Ceiling(1.99f));
+			cShop.AddPotions(quantity, (int)Math.Ceiling(1.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.potions_d0_v15_v3" || productId == "com.alvezo.coinparty.google.potions_d20_v15_v3")
 		{
 			quantity = 15;
-			cShop.AddPotions(15, (int)Math.Ceiling(4.99f));
+			cShop.AddPotions(quantity, (int)Math.Ceiling(4.99f));
 		}
 		else if (productId == "com.alvezo.coinparty.google.gbars_d0_v200_v3" || productId == "com.alvezo.coinparty.google.gbars_d20_v200_v3")
 		{
@@ -460,7 +460,7 @@ public static class cShop
 	private static void PurchaseCompletIBundle()
 	{
 		int quantity = 150;
-		cData.AddCoins(150);
+		cData.AddCoins(quantity);
 		for (int i = 0; i < 2; i++)
 		{
 			if (gSimulation.bundleItemsInBuyQueue != null && gSimulation.bundleItemsInBuyQueue[i] != null)
